@@ -1,0 +1,194 @@
+// Builds the scene "main" as the Unity inspector would have filled it: one object for each script
+// class the scene holds, the engine parts each script takes from its own object, every serialized
+// field wired, the items that stand several times with their own values, and the objects that
+// start switched off. It holds no game logic.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class MainScene
+{
+	static readonly Assembly game = typeof(gameLogic).Assembly;
+	static Dictionary<Type, Component> one;
+	static List<(Component c, string path)> toFill;
+
+	// Classes that are not in the main scene (another scene, a prefab, a demo) or stand there several times.
+	static readonly Type[] notInScene = { typeof(splashScreen), typeof(InputDemo), typeof(random_character), typeof(particle_gameObject) };
+	static readonly Type[] items = { typeof(nutrition_item), typeof(eatItem), typeof(hairMenuItem), typeof(facialHairMenuItem), typeof(instruction_item) };
+	// Classes of which a script's every field gets an object of its own.
+	static readonly Type[] perField = { typeof(female_class), typeof(ball), typeof(DialogController), typeof(EasyJoystick), typeof(script_HUD), typeof(edzesek_item) };
+	// Scripts that take a Camera from their own object.
+	static readonly Type[] cameras = { typeof(camIM), typeof(camIM_creator), typeof(flycamera), typeof(cameraCreator), typeof(cameraTrain), typeof(freeCamera), typeof(MouseOrbitImproved) };
+	// Script execution order: these first, the rest after them by name.
+	static readonly Type[] first = { typeof(playerObject), typeof(player), typeof(gameLogic), typeof(IAPManager) };
+
+	// A GameObject field that stands for another script's panel.
+	static readonly Dictionary<string, Type> panels = new Dictionary<string, Type>
+	{
+		["gameLogic.go_Edzesek"] = typeof(edzesek), ["gameLogic.go_Barber"] = typeof(facialHairMenu), ["gameLogic.go_Hair"] = typeof(hairMenu),
+		["gameLogic.go_Sunglass"] = typeof(sunglasses), ["gameLogic.go_Hat"] = typeof(hats), ["gameLogic.go_Shoe"] = typeof(shoes),
+		["gameLogic.go_Gatya"] = typeof(pants), ["gameLogic.go_Szkander"] = typeof(szkander), ["gameLogic.go_karakterCreator"] = typeof(playerCreator),
+		["buycoin.go_levelSelector"] = typeof(levelSelector), ["buycoin.go_playerDatas"] = typeof(player_datas),
+	};
+
+	// Scripts whose objects start switched off, as in the scene.
+	static readonly Type[] off =
+	{
+		typeof(hairs), typeof(facialHairs), typeof(hairColors), typeof(facialHairColors), typeof(hats), typeof(sunglasses), typeof(shoes), typeof(pants),
+		typeof(hairMenu), typeof(facialHairMenu), typeof(nutritions), typeof(eat), typeof(edzesek), typeof(achievements), typeof(player_datas),
+		typeof(buycoin), typeof(options), typeof(levelSelector), typeof(rewards), typeof(level_up), typeof(SimpleKeyboard), typeof(playerCreator),
+		typeof(box), typeof(szkander), typeof(bicikli_1), typeof(chest_2), typeof(upgrade), typeof(upgradeItem), typeof(counter), typeof(menu),
+		typeof(fekvotamasz), typeof(huzo), typeof(biceps), typeof(abs), typeof(chest), typeof(vall), typeof(triceps), typeof(comb), typeof(calf), typeof(running),
+	};
+
+	// GameObject fields that start switched off: popups, dialogs, buttons shown in a zone, panels.
+	static bool StartsOff(string field) =>
+		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
+
+	// Inspector values of the items that stand several times: field = value, one row an object.
+	static readonly (Type type, string values)[] itemTable =
+	{
+		(typeof(nutrition_item), "nutrition=1 moneyplus=50 value=3"), (typeof(nutrition_item), "nutrition=2 moneyplus=80 value=3"),
+		(typeof(nutrition_item), "nutrition=3 moneyplus=100 value=5"), (typeof(nutrition_item), "nutrition=4 moneyplus=150 value=5"),
+		(typeof(nutrition_item), "nutrition=5 moneyplus=300 value=5"),
+		(typeof(eatItem), "eat_name=HOTDOG eat_LVL=1 healthPlus=10 moneyplus=10"), (typeof(eatItem), "eat_name=JUICE eat_LVL=2 healthPlus=20 moneyplus=20"),
+		(typeof(eatItem), "eat_name=ICECREAM eat_LVL=5 healthPlus=40 moneyplus=40"),
+		(typeof(hairMenuItem), "menuItemLevel=1 menuDiamond=2"), (typeof(hairMenuItem), "menuItemLevel=2 menuDiamond=3"),
+		(typeof(facialHairMenuItem), "menuItemLevel=1 menuDiamond=2"), (typeof(facialHairMenuItem), "menuItemLevel=2 menuDiamond=3"),
+	};
+
+	public static void Build()
+	{
+		one = new Dictionary<Type, Component>();
+		toFill = new List<(Component, string)>();
+		var scripts = game.GetTypes()
+			.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !notInScene.Contains(t) && !items.Contains(t) && !perField.Contains(t))
+			.OrderBy(t => Array.IndexOf(first, t) is int i && i >= 0 ? i : first.Length).ThenBy(t => t.Name, StringComparer.Ordinal);
+		foreach (var t in scripts.Concat(new[] { typeof(BeautifyEffect.Beautify), typeof(DialogUI), typeof(ExaGames.Common.LivesManager), typeof(AgentSpawner) }))
+			one[t] = New(t == typeof(collisionDetection) ? "EN" : t.Name, t);
+
+		foreach (var (type, values) in itemTable)
+		{
+			var item = New(type.Name + "_" + values.Split(' ')[0].Split('=')[1], type);
+			foreach (var kv in values.Split(' ').Select(p => p.Split('=')))
+			{
+				var f = type.GetField(kv[0]);
+				f.SetValue(item, Convert.ChangeType(kv[1], f.FieldType));
+			}
+		}
+		for (int u = 1; u <= 2; u++)
+			for (int l = 1; l <= 5; l++)
+			{
+				var tile = (instruction_item)New("instruction_item_" + u + "_" + l, typeof(instruction_item));
+				tile.upgradeNumber = u; tile.levelNumber = l;
+			}
+
+		var crowd = New("random_character", typeof(random_character));
+		for (int i = 0; i < toFill.Count; i++) Fill(toFill[i].c, toFill[i].path);
+		// Each item stands inside its panel.
+		foreach (var (c, _) in toFill.Where(x => items.Contains(x.c.GetType())).ToList())
+			c.transform.SetParent(Serialized(c.GetType()).Select(f => f.GetValue(c)).OfType<Component>().First(p => off.Contains(p.GetType())).transform, false);
+
+		((gameLogic)one[typeof(gameLogic)]).Ball_1.ballNum = 0;
+		var balls = new[] { "Ball_1", "Ball_2", "Ball_3", "Ball_4", "Ball_5" };
+		for (int i = 0; i < 5; i++) ((ball)typeof(gameLogic).GetField(balls[i]).GetValue(one[typeof(gameLogic)])).ballNum = i;
+		((counter)one[typeof(counter)]).GetComponent<ParticleSystem>().duration = 4.5f;
+		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager = New("WaypointManager", typeof(WaypointManager)).GetComponent<WaypointManager>();
+		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager.objectToMove = new[] { new GameObject("pig_walking") };
+
+		foreach (var t in off) one[t].gameObject.SetActive(false);
+
+		// Assets: the crowd prefab and the music.
+		Resources.Register("prefab_random_character/random_character", crowd.gameObject);
+		Resources.Register("Music", Enumerable.Range(1, 3).Select(i => new AudioClip { name = "Music/track" + i, length = 30f }).ToArray());
+	}
+
+	static Component New(string name, Type type)
+	{
+		var g = new GameObject(name);
+		Parts(g);
+		if (cameras.Contains(type)) g.AddComponent<Camera>();
+		var c = g.GetComponent(type) ?? g.AddComponent(type);
+		if (!(c is Transform)) toFill.Add((c, name));
+		return c;
+	}
+
+	// The engine parts a script may take from its own object.
+	static void Parts(GameObject g)
+	{
+		g.AddComponent<Animator>();
+		g.AddComponent<AudioSource>();
+		g.AddComponent<ParticleSystem>();
+		g.AddComponent<CapsuleCollider>();
+		g.AddComponent<SkinnedMeshRenderer>().materials = Enumerable.Range(0, 14).Select(i => new Material()).ToArray();
+	}
+
+	static void Fill(object target, string path)
+	{
+		var type = target.GetType();
+		var fields = Serialized(type).ToList();
+		foreach (var f in fields)
+		{
+			if (f.GetValue(target) is object v && !(v is UnityEngine.Object)) { if (f.FieldType.IsDefined(typeof(SerializableAttribute)) && f.FieldType.IsClass && f.FieldType != typeof(string) && !f.FieldType.IsArray) Fill(v, path + "." + f.Name); continue; }
+			var value = Make(f, path + "." + f.Name, fields.Count(o => o.FieldType == f.FieldType) > 1, type.Name + "." + f.Name);
+			if (value != null) f.SetValue(target, value);
+		}
+	}
+
+	static IEnumerable<FieldInfo> Serialized(Type type)
+	{
+		for (var t = type; t != null && t.Assembly != typeof(MonoBehaviour).Assembly; t = t.BaseType)
+			foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.Name.Contains("<"))
+					yield return f;
+	}
+
+	static object Make(FieldInfo f, string path, bool several, string key)
+	{
+		var t = f.FieldType;
+		if (t == typeof(GameObject))
+		{
+			if (panels.TryGetValue(key, out var panel)) return one[panel].gameObject;
+			var g = Own(path);
+			if (StartsOff(f.Name)) g.SetActive(false);
+			return g;
+		}
+		if (typeof(Component).IsAssignableFrom(t))
+		{
+			if (one.TryGetValue(t, out var c) && !several && !perField.Contains(t)) return c;
+			if (typeof(MonoBehaviour).IsAssignableFrom(t) && (t.Assembly == game || t.Assembly == typeof(DialogUI).Assembly)) return New(path, t);
+			var own = Own(path);
+			if (t == typeof(Transform)) return own.transform;
+			return own.GetComponent(t) ?? own.AddComponent(t);
+		}
+		if (t == typeof(AudioClip)) return new AudioClip { name = path };
+		if (typeof(UnityEngine.Object).IsAssignableFrom(t)) return Activator.CreateInstance(t);
+		if (t.IsClass && t.IsDefined(typeof(SerializableAttribute)) && !t.IsArray && t.GetConstructor(Type.EmptyTypes) != null)
+		{
+			var o = Activator.CreateInstance(t);
+			Fill(o, path);
+			return o;
+		}
+		return null;
+	}
+
+	// A new object of its own, under a blank parent of its own, with a child "Text" as a UI element has.
+	static GameObject Own(string path)
+	{
+		var parent = new GameObject(path + "_parent");
+		var g = new GameObject(path);
+		Parts(g);
+		g.AddComponent<Text>();
+		g.AddComponent<Button>();
+		g.AddComponent<Slider>();
+		g.AddComponent<Image>();
+		g.transform.SetParent(parent.transform, false);
+		var text = new GameObject("Text");
+		text.AddComponent<Text>();
+		text.transform.SetParent(g.transform, false);
+		return g;
+	}
+}
