@@ -23,7 +23,7 @@ public static class MainScene
 	// Scripts that take a Camera from their own object.
 	static readonly Type[] cameras = { typeof(camIM), typeof(camIM_creator), typeof(flycamera), typeof(cameraCreator), typeof(cameraTrain), typeof(freeCamera), typeof(MouseOrbitImproved) };
 	// Script execution order: these first, the rest after them by name.
-	static readonly Type[] first = { typeof(playerObject), typeof(player), typeof(gameLogic), typeof(IAPManager) };
+	static readonly Type[] first = { typeof(music_sound), typeof(playerObject), typeof(player), typeof(gameLogic), typeof(IAPManager) };
 
 	// A GameObject field that stands for another script's panel.
 	static readonly Dictionary<string, Type> panels = new Dictionary<string, Type>
@@ -92,7 +92,11 @@ public static class MainScene
 		foreach (var (c, _) in toFill.Where(x => items.Contains(x.c.GetType())).ToList())
 			c.transform.SetParent(Serialized(c.GetType()).Select(f => f.GetValue(c)).OfType<Component>().First(p => off.Contains(p.GetType())).transform, false);
 
-		((gameLogic)one[typeof(gameLogic)]).Ball_1.ballNum = 0;
+		foreach (var stat in new[] { "health", "xp_stat" })
+		{
+			var o = typeof(playerObject).GetField(stat).GetValue(one[typeof(playerObject)]);
+			typeof(stat).GetField("maxVal", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, 100f);
+		}
 		var balls = new[] { "Ball_1", "Ball_2", "Ball_3", "Ball_4", "Ball_5" };
 		for (int i = 0; i < 5; i++) ((ball)typeof(gameLogic).GetField(balls[i]).GetValue(one[typeof(gameLogic)])).ballNum = i;
 		((counter)one[typeof(counter)]).GetComponent<ParticleSystem>().duration = 4.5f;

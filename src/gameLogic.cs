@@ -146,6 +146,7 @@ public class gameLogic : MonoBehaviour {
 				this.showHideControls (true);
 				HUD.SetActive(true);
 				main_camera.setMountToPalyer ();
+				PlayerObject.Player.load_Xp ();
 			}
 		btn_Start.SetActive (false);
 	}

@@ -1123,7 +1123,7 @@ public class player : MonoBehaviour {
         GetComponent<Renderer>().materials[5].color = skinColors[skinColorNum-1];
     }
     public void nextHairColor() {
-        if (hairColorNum < hairColors.Length)
+        if (hairColorNum < hairColors.Length - 1)
         {
             hairColorNum += 1;
         }
@@ -1290,7 +1290,7 @@ public class player : MonoBehaviour {
 
     public void nextFacialHairColor()
     {
-        if (facialHairColorNum < hairColors.Length)
+        if (facialHairColorNum < hairColors.Length - 1)
         {
             facialHairColorNum += 1;
         }

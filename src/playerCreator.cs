@@ -179,6 +179,7 @@ public void SaveCharacter(){
 
 	GameLogic.dialog_first.SetActive(true);
 	GameLogic.main_camera.setMountToPalyer();
+	PlayerObject.Player.load_Xp();
 }
 
 public void nextSkinColor(){
