@@ -32,6 +32,7 @@ public static class MainScene
 		["gameLogic.go_Sunglass"] = typeof(sunglasses), ["gameLogic.go_Hat"] = typeof(hats), ["gameLogic.go_Shoe"] = typeof(shoes),
 		["gameLogic.go_Gatya"] = typeof(pants), ["gameLogic.go_Szkander"] = typeof(szkander), ["gameLogic.go_karakterCreator"] = typeof(playerCreator),
 		["buycoin.go_levelSelector"] = typeof(levelSelector), ["buycoin.go_playerDatas"] = typeof(player_datas),
+		["menu.go_menu"] = typeof(menu),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
@@ -100,6 +101,11 @@ public static class MainScene
 		var balls = new[] { "Ball_1", "Ball_2", "Ball_3", "Ball_4", "Ball_5" };
 		for (int i = 0; i < 5; i++) ((ball)typeof(gameLogic).GetField(balls[i]).GetValue(one[typeof(gameLogic)])).ballNum = i;
 		((counter)one[typeof(counter)]).GetComponent<ParticleSystem>().duration = 4.5f;
+		one[typeof(menu)].GetComponent<Animator>().AddRule("hide", true, "anim_menu_out");
+		((gameLogic)one[typeof(gameLogic)]).Music = one[typeof(music)].GetComponent<AudioSource>();
+		var opt = (options)one[typeof(options)];
+		opt.slider_music.onValueChanged.AddListener(v => opt.sliderVolume());
+		opt.slider_sfx.onValueChanged.AddListener(v => opt.sliderSfx());
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager = New("WaypointManager", typeof(WaypointManager)).GetComponent<WaypointManager>();
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager.objectToMove = new[] { new GameObject("pig_walking") };
 

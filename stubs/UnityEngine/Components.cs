@@ -15,7 +15,7 @@ namespace UnityEngine
 		public bool IsName(string name) => state == name;
 	}
 
-	public class Animator : Behaviour, ITick
+	public class Animator : Behaviour, ITick, IActivate
 	{
 		internal Dictionary<string, object> parameters = new Dictionary<string, object>();
 		internal Dictionary<int, (string state, float time)> layers = new Dictionary<int, (string, float)>();
@@ -42,6 +42,9 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) =>
 			layers.TryGetValue(layer, out var s) ? new AnimatorStateInfo { state = s.state, normalizedTime = s.time } : default;
 
+		/// <summary>As in Unity, an animator switched on again starts from its default state and parameters.</summary>
+		void IActivate.OnActivate() { parameters.Clear(); layers.Clear(); }
+
 		void ITick.Tick(float dt)
 		{
 			if (!enabled) return;
@@ -67,7 +70,7 @@ namespace UnityEngine
 		public readonly List<(AudioClip clip, float volume)> played = new List<(AudioClip, float)>();
 		public bool isPlaying => playing > 0f;
 		public void Play() { if (clip is null) return; playing = clip.length; played.Add((clip, volume)); }
-		public void PlayOneShot(AudioClip c, float volumeScale = 1f) { if (c != null) played.Add((c, volume * volumeScale)); }
+		public void PlayOneShot(AudioClip c, float volumeScale = 1f) { if (c == null) return; playing = Math.Max(playing, c.length); played.Add((c, volume * volumeScale)); }
 		public void Stop() => playing = 0f;
 		void ITick.Tick(float dt) { if (playing > 0f && !loop) playing -= dt; }
 	}
