@@ -32,6 +32,8 @@ public static class MainScene
 		["gameLogic.go_Sunglass"] = typeof(sunglasses), ["gameLogic.go_Hat"] = typeof(hats), ["gameLogic.go_Shoe"] = typeof(shoes),
 		["gameLogic.go_Gatya"] = typeof(pants), ["gameLogic.go_Szkander"] = typeof(szkander), ["gameLogic.go_karakterCreator"] = typeof(playerCreator),
 		["buycoin.go_levelSelector"] = typeof(levelSelector), ["buycoin.go_playerDatas"] = typeof(player_datas),
+		["hairMenu.go_hair"] = typeof(hairs), ["hairMenu.go_hairColor"] = typeof(hairColors), ["hairColors.go_hairMenu"] = typeof(hairMenu),
+		["facialHairMenu.go_hair"] = typeof(facialHairs), ["facialHairMenu.go_hairColor"] = typeof(facialHairColors), ["facialHairColors.go_hairMenu"] = typeof(facialHairMenu),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
@@ -46,7 +48,7 @@ public static class MainScene
 
 	// GameObject fields that start switched off: popups, dialogs, buttons shown in a zone, panels.
 	static bool StartsOff(string field) =>
-		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
+		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL", "hairmenu_" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
 
 	// Inspector values of the items that stand several times: field = value, one row an object.
 	static readonly (Type type, string values)[] itemTable =
@@ -56,8 +58,8 @@ public static class MainScene
 		(typeof(nutrition_item), "nutrition=5 moneyplus=300 value=5"),
 		(typeof(eatItem), "eat_name=HOTDOG eat_LVL=1 healthPlus=10 moneyplus=10"), (typeof(eatItem), "eat_name=JUICE eat_LVL=2 healthPlus=20 moneyplus=20"),
 		(typeof(eatItem), "eat_name=ICECREAM eat_LVL=5 healthPlus=40 moneyplus=40"),
-		(typeof(hairMenuItem), "menuItemLevel=1 menuDiamond=2"), (typeof(hairMenuItem), "menuItemLevel=2 menuDiamond=3"),
-		(typeof(facialHairMenuItem), "menuItemLevel=1 menuDiamond=2"), (typeof(facialHairMenuItem), "menuItemLevel=2 menuDiamond=3"),
+		(typeof(hairMenuItem), "menuItemLevel=1 menuDiamond=5"), (typeof(hairMenuItem), "menuItemLevel=2 menuDiamond=5"),
+		(typeof(facialHairMenuItem), "menuItemLevel=1 menuDiamond=5"), (typeof(facialHairMenuItem), "menuItemLevel=2 menuDiamond=5"),
 	};
 
 	public static void Build()
