@@ -32,6 +32,7 @@ public static class MainScene
 		["gameLogic.go_Sunglass"] = typeof(sunglasses), ["gameLogic.go_Hat"] = typeof(hats), ["gameLogic.go_Shoe"] = typeof(shoes),
 		["gameLogic.go_Gatya"] = typeof(pants), ["gameLogic.go_Szkander"] = typeof(szkander), ["gameLogic.go_karakterCreator"] = typeof(playerCreator),
 		["buycoin.go_levelSelector"] = typeof(levelSelector), ["buycoin.go_playerDatas"] = typeof(player_datas),
+		["edzes.go_COUNTER"] = typeof(counter), ["player_datas.go_levelSelector"] = typeof(levelSelector), ["player_datas.go_ATM"] = typeof(buycoin),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
