@@ -35,6 +35,7 @@ public static class MainScene
 		["menu.go_menu"] = typeof(menu),
 		["hairMenu.go_hair"] = typeof(hairs), ["hairMenu.go_hairColor"] = typeof(hairColors), ["hairColors.go_hairMenu"] = typeof(hairMenu),
 		["facialHairMenu.go_hair"] = typeof(facialHairs), ["facialHairMenu.go_hairColor"] = typeof(facialHairColors), ["facialHairColors.go_hairMenu"] = typeof(facialHairMenu),
+		["edzes.go_COUNTER"] = typeof(counter), ["player_datas.go_levelSelector"] = typeof(levelSelector), ["player_datas.go_ATM"] = typeof(buycoin),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
