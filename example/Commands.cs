@@ -54,7 +54,7 @@ public class Commands
 		int dot = path.LastIndexOf('.');
 		var target = Resolve(path.Substring(0, dot));
 		var name = path.Substring(dot + 1);
-		var f = target.GetType().GetField(name, All);
+		var f = (target as Type ?? target.GetType()).GetField(name, All);
 		var p = f == null ? target.GetType().GetProperty(name, All) : null;
 		var type = f?.FieldType ?? p?.PropertyType ?? throw new MissingMemberException(target.GetType().Name, name);
 		object value;
@@ -119,6 +119,7 @@ public class Commands
 			var c = Engine.AllObjects().Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null);
 			if (c != null) return c;
 		}
+		if (typeof(Input).Assembly.GetType("UnityEngine." + name) is Type engine && engine.IsAbstract && engine.IsSealed) return engine;
 		var named = Engine.AllObjects().FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object " + name);
 		var scripts = named.GetComponents<MonoBehaviour>();
 		return scripts.Length == 1 ? scripts[0] : named;

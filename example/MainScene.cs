@@ -32,6 +32,7 @@ public static class MainScene
 		["gameLogic.go_Sunglass"] = typeof(sunglasses), ["gameLogic.go_Hat"] = typeof(hats), ["gameLogic.go_Shoe"] = typeof(shoes),
 		["gameLogic.go_Gatya"] = typeof(pants), ["gameLogic.go_Szkander"] = typeof(szkander), ["gameLogic.go_karakterCreator"] = typeof(playerCreator),
 		["buycoin.go_levelSelector"] = typeof(levelSelector), ["buycoin.go_playerDatas"] = typeof(player_datas),
+		["edzes.go_COUNTER"] = typeof(counter), ["upgradeItem.go_upgrade"] = typeof(upgradeItem),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
@@ -46,7 +47,7 @@ public static class MainScene
 
 	// GameObject fields that start switched off: popups, dialogs, buttons shown in a zone, panels.
 	static bool StartsOff(string field) =>
-		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
+		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL", "buyLevel" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
 
 	// Inspector values of the items that stand several times: field = value, one row an object.
 	static readonly (Type type, string values)[] itemTable =
@@ -100,6 +101,9 @@ public static class MainScene
 		var balls = new[] { "Ball_1", "Ball_2", "Ball_3", "Ball_4", "Ball_5" };
 		for (int i = 0; i < 5; i++) ((ball)typeof(gameLogic).GetField(balls[i]).GetValue(one[typeof(gameLogic)])).ballNum = i;
 		((counter)one[typeof(counter)]).GetComponent<ParticleSystem>().duration = 4.5f;
+		((upgradeItem)one[typeof(upgradeItem)]).kondigep = 1;
+		// The player's model stands under a root of its own, which hides it for the machine's model.
+		one[typeof(player)].transform.SetParent(new GameObject("player_root").transform, false);
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager = New("WaypointManager", typeof(WaypointManager)).GetComponent<WaypointManager>();
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager.objectToMove = new[] { new GameObject("pig_walking") };
 

@@ -91,7 +91,7 @@ public class instruction_item : MonoBehaviour {
 	
 	
 	
-	void showEdzes() {
+	public void showEdzes() {
 		if (upgrade_[0]==1) {
 			showTraining();
 			

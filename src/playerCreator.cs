@@ -167,6 +167,7 @@ public void SaveCharacter(){
     PlayerObject.Player.save_GirlsDefault();
     PlayerObject.Player.save_BallsDefault();
     LevelSelector.saveAllEdzesDefault();
+    PlayerObject.Upgrade.SaveUpgrade1();
     PlayerObject.Player.save_EdzestervekDefault();
 
     //Quality, music, sfx saving

@@ -76,6 +76,7 @@ namespace UnityEngine
 				if (!b.awoken) { b.awoken = true; Message(b, "Awake"); }
 				if (b.enabled && !b.enableCalled && b.gameObject.activeInHierarchy) { b.enableCalled = true; (c as IActivate)?.OnActivate(); Message(b, "OnEnable"); }
 			}
+			else if (c is IActivate a && c.gameObject.activeInHierarchy) a.OnActivate();
 		}
 
 		static void Sleep(Component c)
