@@ -36,6 +36,7 @@ public static class MainScene
 		["hairMenu.go_hair"] = typeof(hairs), ["hairMenu.go_hairColor"] = typeof(hairColors), ["hairColors.go_hairMenu"] = typeof(hairMenu),
 		["facialHairMenu.go_hair"] = typeof(facialHairs), ["facialHairMenu.go_hairColor"] = typeof(facialHairColors), ["facialHairColors.go_hairMenu"] = typeof(facialHairMenu),
 		["edzes.go_COUNTER"] = typeof(counter), ["player_datas.go_levelSelector"] = typeof(levelSelector), ["player_datas.go_ATM"] = typeof(buycoin),
+		["upgradeItem.go_upgrade"] = typeof(upgradeItem),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
@@ -50,7 +51,7 @@ public static class MainScene
 
 	// GameObject fields that start switched off: popups, dialogs, buttons shown in a zone, panels.
 	static bool StartsOff(string field) =>
-		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL", "hairmenu_" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
+		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL", "hairmenu_", "buyLevel" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
 
 	// Inspector values of the items that stand several times: field = value, one row an object.
 	static readonly (Type type, string values)[] itemTable =
@@ -109,6 +110,9 @@ public static class MainScene
 		var opt = (options)one[typeof(options)];
 		opt.slider_music.onValueChanged.AddListener(v => opt.sliderVolume());
 		opt.slider_sfx.onValueChanged.AddListener(v => opt.sliderSfx());
+		((upgradeItem)one[typeof(upgradeItem)]).kondigep = 1;
+		// The player's model stands under a root of its own, which hides it for the machine's model.
+		one[typeof(player)].transform.SetParent(new GameObject("player_root").transform, false);
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager = New("WaypointManager", typeof(WaypointManager)).GetComponent<WaypointManager>();
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager.objectToMove = new[] { new GameObject("pig_walking") };
 
