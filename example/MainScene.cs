@@ -32,6 +32,7 @@ public static class MainScene
 		["gameLogic.go_Sunglass"] = typeof(sunglasses), ["gameLogic.go_Hat"] = typeof(hats), ["gameLogic.go_Shoe"] = typeof(shoes),
 		["gameLogic.go_Gatya"] = typeof(pants), ["gameLogic.go_Szkander"] = typeof(szkander), ["gameLogic.go_karakterCreator"] = typeof(playerCreator),
 		["buycoin.go_levelSelector"] = typeof(levelSelector), ["buycoin.go_playerDatas"] = typeof(player_datas),
+		["female_class.go_player"] = typeof(collisionDetection), ["pig.go_player"] = typeof(collisionDetection),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
@@ -51,11 +52,11 @@ public static class MainScene
 	// Inspector values of the items that stand several times: field = value, one row an object.
 	static readonly (Type type, string values)[] itemTable =
 	{
-		(typeof(nutrition_item), "nutrition=1 moneyplus=50 value=3"), (typeof(nutrition_item), "nutrition=2 moneyplus=80 value=3"),
-		(typeof(nutrition_item), "nutrition=3 moneyplus=100 value=5"), (typeof(nutrition_item), "nutrition=4 moneyplus=150 value=5"),
-		(typeof(nutrition_item), "nutrition=5 moneyplus=300 value=5"),
-		(typeof(eatItem), "eat_name=HOTDOG eat_LVL=1 healthPlus=10 moneyplus=10"), (typeof(eatItem), "eat_name=JUICE eat_LVL=2 healthPlus=20 moneyplus=20"),
-		(typeof(eatItem), "eat_name=ICECREAM eat_LVL=5 healthPlus=40 moneyplus=40"),
+		(typeof(nutrition_item), "nutrition=1 moneyplus=-50 value=3"), (typeof(nutrition_item), "nutrition=2 moneyplus=-80 value=3"),
+		(typeof(nutrition_item), "nutrition=3 moneyplus=-100 value=4"), (typeof(nutrition_item), "nutrition=4 moneyplus=-150 value=5"),
+		(typeof(nutrition_item), "nutrition=5 moneyplus=-300 value=1"),
+		(typeof(eatItem), "eat_name=HOTDOG eat_LVL=1 healthPlus=10 moneyplus=-10"), (typeof(eatItem), "eat_name=JUICE eat_LVL=10 healthPlus=20 moneyplus=-20"),
+		(typeof(eatItem), "eat_name=ICECREAM eat_LVL=11 healthPlus=40 moneyplus=-40"),
 		(typeof(hairMenuItem), "menuItemLevel=1 menuDiamond=2"), (typeof(hairMenuItem), "menuItemLevel=2 menuDiamond=3"),
 		(typeof(facialHairMenuItem), "menuItemLevel=1 menuDiamond=2"), (typeof(facialHairMenuItem), "menuItemLevel=2 menuDiamond=3"),
 	};
@@ -97,8 +98,20 @@ public static class MainScene
 			var o = typeof(playerObject).GetField(stat).GetValue(one[typeof(playerObject)]);
 			typeof(stat).GetField("maxVal", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, 100f);
 		}
+		// Each zone's coin marker, and the training plans' goals and rewards.
+		foreach (var f in typeof(collisionDetection).GetFields().Where(f => f.Name.StartsWith("go_")).Append(typeof(pig_collision).GetField("COIN")))
+			new GameObject("coin").transform.SetParent(((GameObject)f.GetValue(one[f.DeclaringType])).transform, false);
+		var goals = new[] { "CHEST 20%|", "THIGH 40%|", "ABS 60%|", "BICEPS 20%|TRICEPS 20%", "SHOULDER 30%|ABS 25%", "THIGH 60%|CALF 60%", "BACK 70%|NECK 70%", "ALL MUSCLES 80%|", "ALL MUSCLES 100%|" };
+		for (int i = 1; i <= 9; i++)
+		{
+			var plan = (edzesek_item)typeof(edzesek).GetField("edzesek_item" + i).GetValue(one[typeof(edzesek)]);
+			plan.fejlec = "PLAN " + i; plan.leiras1 = goals[i - 1].Split('|')[0]; plan.leiras2 = goals[i - 1].Split('|')[1]; plan.price = 100 * i; plan.diamond = i;
+		}
+		foreach (var f in typeof(achievements).GetFields().Where(f => f.FieldType == typeof(Button)))
+			((Button)f.GetValue(one[typeof(achievements)])).interactable = false;
 		var balls = new[] { "Ball_1", "Ball_2", "Ball_3", "Ball_4", "Ball_5" };
 		for (int i = 0; i < 5; i++) ((ball)typeof(gameLogic).GetField(balls[i]).GetValue(one[typeof(gameLogic)])).ballNum = i;
+		((gameLogic)one[typeof(gameLogic)]).txt_Balls.gameObject.SetActive(false);
 		((counter)one[typeof(counter)]).GetComponent<ParticleSystem>().duration = 4.5f;
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager = New("WaypointManager", typeof(WaypointManager)).GetComponent<WaypointManager>();
 		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager.objectToMove = new[] { new GameObject("pig_walking") };
