@@ -28,10 +28,7 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) => parameters[name] = value;
 		public void SetInteger(string name, int value) => parameters[name] = value;
 		public void SetFloat(string name, float value) => parameters[name] = value;
-		public void SetTrigger(string name) => parameters[name] = true;
-		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
 		public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
-		public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0f;
 
 		public void Play(string stateName, int layer = -1, float normalizedTime = 0f) => layers[Math.Max(layer, 0)] = (stateName, normalizedTime);
 
@@ -64,15 +61,13 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop, playOnAwake;
 		float playing;
 		/// <summary>Every clip started, with the volume it got (the host and tests read it).</summary>
 		public readonly List<(AudioClip clip, float volume)> played = new List<(AudioClip, float)>();
 		public bool isPlaying => playing > 0f;
 		public void Play() { if (clip is null) return; playing = clip.length; played.Add((clip, volume)); }
 		public void PlayOneShot(AudioClip c, float volumeScale = 1f) { if (c == null) return; playing = Math.Max(playing, c.length); played.Add((c, volume * volumeScale)); }
-		public void Stop() => playing = 0f;
-		void ITick.Tick(float dt) { if (playing > 0f && !loop) playing -= dt; }
+		void ITick.Tick(float dt) { if (playing > 0f) playing -= dt; }
 	}
 
 	public class ParticleSystem : Component, ITick, IActivate
@@ -92,7 +87,6 @@ namespace UnityEngine
 		internal MinMaxGradient startColor;
 		public MainModule main => new MainModule { system = this };
 		public void Play() => alive = duration;
-		public void Stop() => alive = 0f;
 		public bool IsAlive() => alive > 0f;
 		void IActivate.OnActivate() => Play();
 		void ITick.Tick(float dt) => alive -= dt;
@@ -114,7 +108,6 @@ namespace UnityEngine
 	{
 		readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 		public void SetBlendShapeWeight(int index, float value) => weights[index] = value;
-		public float GetBlendShapeWeight(int index) => weights.TryGetValue(index, out var v) ? v : 0f;
 	}
 
 	public class Camera : Behaviour

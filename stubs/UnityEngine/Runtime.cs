@@ -17,8 +17,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.Error.WriteLine(message);
-		public static void LogWarning(object message) => Console.Error.WriteLine(message);
-		public static void LogError(object message) => Console.Error.WriteLine(message);
 		public static void LogException(Exception e) => Console.Error.WriteLine(e.GetType().FullName + ": " + e.Message + "\n" + e.StackTrace);
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
@@ -63,13 +61,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue = 0f) =>
 			Values.TryGetValue(key, out var v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var f) ? f : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) ? v : defaultValue;
-		public static bool HasKey(string key) => Values.ContainsKey(key);
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void Save()
-		{
-			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
-			File.WriteAllLines(path, Values.Select(kv => kv.Key + "\t" + kv.Value.Replace("\n", "\\n")));
-		}
 	}
 
 	/// <summary>Assets: what the host registered under a path, else a blank placeholder of the asked type.</summary>
@@ -140,16 +131,10 @@ namespace UnityEngine
 		public static Touch[] touches = new Touch[0];
 		public static Vector3 mousePosition;
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-		public static int touchCount => touches.Length;
 		public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
-		public static bool GetMouseButton(int button) => false;
-		public static bool GetMouseButtonDown(int button) => false;
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public abstract class PropertyAttribute : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine.SceneManagement
 		internal static string current;
 		/// <summary>Loads the scene at the end of the frame, as Unity does.</summary>
 		public static void LoadScene(string sceneName) => Engine.pendingScene = sceneName;
-		public static string activeSceneName => current;
 	}
 }
 
