@@ -126,8 +126,9 @@ public static class MainScene
 		((upgradeItem)one[typeof(upgradeItem)]).kondigep = 1;
 		// The player's model stands under a root of its own, which hides it for the machine's model.
 		one[typeof(player)].transform.SetParent(new GameObject("player_root").transform, false);
-		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager = New("WaypointManager", typeof(WaypointManager)).GetComponent<WaypointManager>();
-		one[typeof(AgentSpawner)].GetComponent<AgentSpawner>().m_waypointManager.objectToMove = new[] { new GameObject("pig_walking") };
+		var waypoints = (WaypointManager)New("WaypointManager", typeof(WaypointManager));
+		waypoints.objectToMove = new[] { new GameObject("pig_walking") };
+		((AgentSpawner)one[typeof(AgentSpawner)]).m_waypointManager = waypoints;
 
 		foreach (var t in off) one[t].gameObject.SetActive(false);
 

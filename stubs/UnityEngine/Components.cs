@@ -32,8 +32,7 @@ namespace UnityEngine
 
 		public void Play(string stateName, int layer = -1, float normalizedTime = 0f) => layers[Math.Max(layer, 0)] = (stateName, normalizedTime);
 
-		public void SetLayerWeight(int layer, float weight) => weights[layer] = weight;
-		internal readonly Dictionary<int, float> weights = new Dictionary<int, float>();
+		public void SetLayerWeight(int layer, float weight) { }
 		public void ForceStateNormalizedTime(float time) { if (layers.TryGetValue(0, out var s)) layers[0] = (s.state, time); }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) =>

@@ -212,7 +212,9 @@ namespace UnityEngine
 			foreach (var comp in t.gameObject.components.Skip(1))
 			{
 				var n = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(comp.GetType());
-				foreach (var f in Fields(comp.GetType())) f.SetValue(n, f.GetValue(comp));
+				// A copy gets collections of its own (an animator's parameters, a list of the script's).
+				foreach (var f in Fields(comp.GetType()))
+					f.SetValue(n, f.GetValue(comp) is ICollection list && !(list is Array) ? Activator.CreateInstance(list.GetType(), list) : f.GetValue(comp));
 				if (n is Behaviour b) { b.awoken = b.enableCalled = b.started = false; }
 				n.gameObject = g;
 				g.components.Add(n);
@@ -220,8 +222,6 @@ namespace UnityEngine
 				map[comp] = n;
 			}
 			foreach (var child in t.children.ToList()) Copy(child, map).SetParent(g.transform, false);
-			Engine.roots.Remove(g.transform);
-			Engine.roots.Add(g.transform);
 			return g.transform;
 		}
 
