@@ -1,5 +1,5 @@
 // The typed commands, one a line: tap, set, show, enter, exit, touch, wait. A PATH begins with a
-// class name (its scene object) or an object's name, and goes on through fields, properties,
+// class name (its scene object) or an object's name (its first script, if any), and goes on through fields, properties,
 // array indexes, a GameObject's components (by type name) and children (by name or index).
 using System;
 using System.Collections;
@@ -58,7 +58,9 @@ public class Commands
 		var p = f == null ? target.GetType().GetProperty(name, All) : null;
 		var type = f?.FieldType ?? p?.PropertyType ?? throw new MissingMemberException(target.GetType().Name, name);
 		object value;
-		if (args.Length == 1) value = Parse(args[0], type);
+		// A finger on the screen: PHASE [DX DY]; a touch that ended lifts after its frame.
+		if (type == typeof(Touch[])) value = new[] { new Touch { phase = (TouchPhase)Parse(args[0], typeof(TouchPhase)), deltaPosition = args.Length > 2 ? new Vector2((float)Parse(args[1], typeof(float)), (float)Parse(args[2], typeof(float))) : default } };
+		else if (args.Length == 1) value = Parse(args[0], type);
 		else
 		{
 			var n = args.Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
@@ -122,7 +124,7 @@ public class Commands
 		if (typeof(Input).Assembly.GetType("UnityEngine." + name) is Type engine && engine.IsAbstract && engine.IsSealed) return engine;
 		var named = Engine.AllObjects().FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object " + name);
 		var scripts = named.GetComponents<MonoBehaviour>();
-		return scripts.Length == 1 ? scripts[0] : named;
+		return scripts.Length > 0 ? scripts[0] : named;
 	}
 
 	static object Step(object o, string part)

@@ -15,8 +15,8 @@ public static class MainScene
 	static Dictionary<Type, Component> one;
 	static List<(Component c, string path)> toFill;
 
-	// Classes that are not in the main scene (another scene, a prefab, a demo) or stand there several times.
-	static readonly Type[] notInScene = { typeof(splashScreen), typeof(InputDemo), typeof(random_character), typeof(particle_gameObject) };
+	// Classes that are not in the main scene (another scene, a prefab) or stand there several times.
+	static readonly Type[] notInScene = { typeof(splashScreen), typeof(random_character), typeof(particle_gameObject) };
 	static readonly Type[] items = { typeof(nutrition_item), typeof(eatItem), typeof(hairMenuItem), typeof(facialHairMenuItem), typeof(instruction_item) };
 	// Classes of which a script's every field gets an object of its own.
 	static readonly Type[] perField = { typeof(female_class), typeof(ball), typeof(DialogController), typeof(EasyJoystick), typeof(script_HUD), typeof(edzesek_item) };
@@ -24,6 +24,8 @@ public static class MainScene
 	static readonly Type[] cameras = { typeof(camIM), typeof(camIM_creator), typeof(flycamera), typeof(cameraCreator), typeof(cameraTrain), typeof(freeCamera), typeof(MouseOrbitImproved) };
 	// Script execution order: these first, the rest after them by name.
 	static readonly Type[] first = { typeof(music_sound), typeof(playerObject), typeof(player), typeof(gameLogic), typeof(IAPManager) };
+	// Scripts that share one object: the player's, the main camera's.
+	static readonly Type[][] together = { new[] { typeof(collisionDetection), typeof(motor), typeof(movetoclick) }, new[] { typeof(flycamera), typeof(freeCamera) } };
 
 	// A GameObject field that stands for another script's panel.
 	static readonly Dictionary<string, Type> panels = new Dictionary<string, Type>
@@ -38,6 +40,9 @@ public static class MainScene
 		["edzes.go_COUNTER"] = typeof(counter), ["player_datas.go_levelSelector"] = typeof(levelSelector), ["player_datas.go_ATM"] = typeof(buycoin),
 		["upgradeItem.go_upgrade"] = typeof(upgradeItem),
 		["female_class.go_player"] = typeof(collisionDetection), ["pig.go_player"] = typeof(collisionDetection),
+		// Fields that stand for the player, whom the cameras follow.
+		["freeCamera.lookAt"] = typeof(collisionDetection), ["MouseOrbitImproved.target"] = typeof(collisionDetection), ["camIM.playerTransform"] = typeof(collisionDetection),
+		["camIM_creator.playerTransform"] = typeof(collisionDetection), ["cameraCreator.go_player"] = typeof(collisionDetection), ["cameraTrain.go_player"] = typeof(collisionDetection),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
@@ -48,11 +53,12 @@ public static class MainScene
 		typeof(buycoin), typeof(options), typeof(levelSelector), typeof(rewards), typeof(level_up), typeof(SimpleKeyboard), typeof(playerCreator),
 		typeof(box), typeof(szkander), typeof(bicikli_1), typeof(chest_2), typeof(upgrade), typeof(upgradeItem), typeof(counter), typeof(menu),
 		typeof(fekvotamasz), typeof(huzo), typeof(biceps), typeof(abs), typeof(chest), typeof(vall), typeof(triceps), typeof(comb), typeof(calf), typeof(running),
+		typeof(InputDemo),
 	};
 
 	// GameObject fields that start switched off: popups, dialogs, buttons shown in a zone, panels.
 	static bool StartsOff(string field) =>
-		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL", "hairmenu_", "buyLevel" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
+		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL", "hairmenu_", "buyLevel", "_gameObject" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
 
 	// Inspector values of the items that stand several times: field = value, one row an object.
 	static readonly (Type type, string values)[] itemTable =
@@ -74,7 +80,10 @@ public static class MainScene
 			.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !notInScene.Contains(t) && !items.Contains(t) && !perField.Contains(t))
 			.OrderBy(t => Array.IndexOf(first, t) is int i && i >= 0 ? i : first.Length).ThenBy(t => t.Name, StringComparer.Ordinal);
 		foreach (var t in scripts.Concat(new[] { typeof(BeautifyEffect.Beautify), typeof(DialogUI), typeof(ExaGames.Common.LivesManager), typeof(AgentSpawner) }))
-			one[t] = New(t == typeof(collisionDetection) ? "EN" : t.Name, t);
+		{
+			var group = together.FirstOrDefault(g => g.Contains(t) && one.ContainsKey(g[0]));
+			one[t] = New(t == typeof(collisionDetection) ? "EN" : t.Name, t, group == null ? null : one[group[0]].gameObject);
+		}
 
 		foreach (var (type, values) in itemTable)
 		{
@@ -130,18 +139,45 @@ public static class MainScene
 		waypoints.objectToMove = new[] { new GameObject("pig_walking") };
 		((AgentSpawner)one[typeof(AgentSpawner)]).m_waypointManager = waypoints;
 
+		// The main camera flies, then orbits the player from the player's mount; the tap-to-walk scheme stands switched off.
+		one[typeof(flycamera)].tag = "MainCamera";
+		((freeCamera)one[typeof(freeCamera)]).FlyCameraObject = ((flycamera)one[typeof(flycamera)]).playermount.gameObject;
+		((movetoclick)one[typeof(movetoclick)]).enabled = false;
+		((MouseOrbitImproved)one[typeof(MouseOrbitImproved)]).isfly = false;
+		((SimpleKeyboard)one[typeof(SimpleKeyboard)]).keyContainer.AddComponent<GridLayoutGroup>();
+		var trainCamera = ((cameraTrain)one[typeof(cameraTrain)]).cam_camera.transform;
+		trainCamera.position = new Vector3(0f, 1.5f, 1f);
+		trainCamera.eulerAngles = new Vector3(0f, 180f, 0f);
+		((cameraCreator)one[typeof(cameraCreator)]).go_camera.transform.position = new Vector3(0.57f, 2.5f, -0.82f);
+		foreach (var (c, _) in toFill.Where(x => x.c is script_HUD)) typeof(script_HUD).GetField("lerpSpeed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(c, 5f);
+		// The crowd prefab holds its looks and dumbbells; one walker of it stands in the scene.
+		foreach (var v in Serialized(typeof(random_character)).Select(f => f.GetValue(crowd)).OfType<UnityEngine.Object>())
+			((v as GameObject)?.transform ?? ((Component)v).transform).parent.SetParent(crowd.transform, false);
+		UnityEngine.Object.Instantiate(crowd.gameObject).name = "walker";
+		var colours = (random_material_color)one[typeof(random_material_color)];
+		colours.color0.enabled = colours.color0.skincolor = colours.color1.enabled = colours.color1.haircolor = colours.color2.enabled = colours.color2.kiegcolor = true;
+		var colour = (material_color)one[typeof(material_color)];
+		colour.color0.enabled = true; colour.color0.material_color = Color.red;
+
 		foreach (var t in off) one[t].gameObject.SetActive(false);
 
-		// Assets: the crowd prefab and the music.
+		// Assets: the crowd prefab, the particle effects and the music.
 		Resources.Register("prefab_random_character/random_character", crowd.gameObject);
+		foreach (var name in "push faster harder TIME_UP LEVEL_COMPLETED NICE GOOD WOOOW 2MORE 1MORE".Split(' '))
+		{
+			var effect = (particle_gameObject)New("particle_" + name, typeof(particle_gameObject));
+			effect.stretch = new GameObject("stretch", typeof(ParticleSystem));
+			effect.stretch.transform.SetParent(effect.transform, false);
+			Resources.Register("particles/particle_" + name, effect.gameObject);
+		}
 		Resources.Register("Music", Enumerable.Range(1, 3).Select(i => new AudioClip { name = "Music/track" + i, length = 30f }).ToArray());
 	}
 
-	static Component New(string name, Type type)
+	static Component New(string name, Type type, GameObject on = null)
 	{
-		var g = new GameObject(name);
-		Parts(g);
-		if (cameras.Contains(type)) g.AddComponent<Camera>();
+		var g = on ?? new GameObject(name);
+		if (on == null) Parts(g);
+		if (cameras.Contains(type) && g.GetComponent<Camera>() == null) g.AddComponent<Camera>();
 		var c = g.GetComponent(type) ?? g.AddComponent(type);
 		if (!(c is Transform)) toFill.Add((c, name));
 		return c;
@@ -189,6 +225,7 @@ public static class MainScene
 		}
 		if (typeof(Component).IsAssignableFrom(t))
 		{
+			if (t == typeof(Transform) && panels.TryGetValue(key, out var target)) return one[target].transform;
 			if (one.TryGetValue(t, out var c) && !several && !perField.Contains(t)) return c;
 			if (typeof(MonoBehaviour).IsAssignableFrom(t) && (t.Assembly == game || t.Assembly == typeof(DialogUI).Assembly)) return New(path, t);
 			var own = Own(path);

@@ -16,7 +16,7 @@ public class cameraCreator : MonoBehaviour {
 			
 			go_camera.transform.Translate (Vector3.right * Time.deltaTime * 0.02f);
 		} else {
-			go_camera.transform.Translate (Vector3.left * Time.deltaTime * -0.02f);
+			go_camera.transform.Translate (Vector3.left * Time.deltaTime * 0.02f);
 		}
 
 		Debug.Log (go_camera.transform.eulerAngles.y);

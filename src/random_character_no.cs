@@ -314,6 +314,8 @@ public class random_character_no : MonoBehaviour {
         skinnedMeshRenderer.GetComponent<Renderer>().materials[1].color = kiegColors[random_sunglassColor2]; //szemüveg szín
 
         LoadHair(random_hair);
+        LoadShoe(random_shoe);
+        LoadSunglass(random_sunglass);
 
         Debug.Log("BALLÍTVA_NO");
 

@@ -112,8 +112,15 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public static Camera main => Engine.AllObjects().Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.isActiveAndEnabled);
-		public Ray ScreenPointToRay(Vector3 p) => new Ray(transform.position, transform.forward);
+		/// <summary>As in Unity, the first enabled camera tagged "MainCamera".</summary>
+		public static Camera main => Engine.AllObjects().Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.isActiveAndEnabled);
+		/// <summary>The ray from the camera through a screen point (pixels), by the vertical field of view and the screen's aspect.</summary>
+		public Ray ScreenPointToRay(Vector3 p)
+		{
+			float h = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f), w = h * Screen.width / Screen.height;
+			var d = new Vector3((p.x / Screen.width * 2f - 1f) * w, (p.y / Screen.height * 2f - 1f) * h, 1f);
+			return new Ray(transform.position, transform.rotation * d);
+		}
 	}
 
 	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }

@@ -146,7 +146,7 @@ namespace UnityEngine
 			else obj.destroyed = true;
 		}
 
-		/// <summary>Runs one frame: Start, Update, coroutines, LateUpdate, the engine parts, then a pending scene load.</summary>
+		/// <summary>Runs one frame: Start, Update, coroutines, LateUpdate (then a touch that ended lifts), the engine parts, then a pending scene load.</summary>
 		public static void Frame()
 		{
 			Time.deltaTime = frameTime;
@@ -158,6 +158,7 @@ namespace UnityEngine
 				if (!c.done && Time.time >= c.waitUntil) Step(c);
 			coroutines.RemoveAll(c => c.done);
 			foreach (var b in live) if (b.isActiveAndEnabled) Message(b, "LateUpdate");
+			Input.touches = Input.touches.Where(t => t.phase != TouchPhase.Ended).ToArray();
 			foreach (var t in ticking.ToList()) if (t is Component k && !k.destroyed && k.gameObject.activeInHierarchy) t.Tick(frameTime);
 			foreach (var d in destroyLater.Where(d => d.at <= Time.time).ToList()) { destroyLater.Remove(d); DestroyNow(d.obj); }
 			behaviours.RemoveAll(b => b.destroyed);
@@ -216,6 +217,8 @@ namespace UnityEngine
 				foreach (var f in Fields(comp.GetType()))
 					f.SetValue(n, f.GetValue(comp) is ICollection list && !(list is Array) ? Activator.CreateInstance(list.GetType(), list) : f.GetValue(comp));
 				if (n is Behaviour b) { b.awoken = b.enableCalled = b.started = false; }
+				// As Renderer.materials does in Unity, a copied renderer gets material instances of its own.
+				if (n is Renderer r) r.materials = r.materials.Select(m => new Material { name = m.name, color = m.color }).ToArray();
 				n.gameObject = g;
 				g.components.Add(n);
 				if (n is Behaviour nb) Engine.behaviours.Add(nb);
