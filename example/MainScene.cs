@@ -145,6 +145,7 @@ public static class MainScene
 		((movetoclick)one[typeof(movetoclick)]).enabled = false;
 		((MouseOrbitImproved)one[typeof(MouseOrbitImproved)]).isfly = false;
 		((SimpleKeyboard)one[typeof(SimpleKeyboard)]).keyContainer.AddComponent<GridLayoutGroup>();
+		// Inspector values: the training and creator cameras stand by the player, the bars' speed, the materials the colour scripts mark.
 		var trainCamera = ((cameraTrain)one[typeof(cameraTrain)]).cam_camera.transform;
 		trainCamera.position = new Vector3(0f, 1.5f, 1f);
 		trainCamera.eulerAngles = new Vector3(0f, 180f, 0f);
