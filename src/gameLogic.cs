@@ -337,7 +337,6 @@ public class gameLogic : MonoBehaviour {
 	public void show_Szkander_alap()
 	{
 		
-		PlayerObject.Player.hatNum = 3;
 		if (Girls [13]) {
 			Player_animator.SetInteger ("orom", 14);
 		} else if (PlayerObject.Player.hatNum == 3) {
@@ -455,7 +454,6 @@ public class gameLogic : MonoBehaviour {
 	}
 
 	public void EladoAnim_Hair (bool clicked) {
-		ball_count = 5;
 		if (ball_count == 5 || Girls[6]) {
 			if (clicked && Girls [6]) {
 				this.showHideControls (true);	

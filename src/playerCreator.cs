@@ -99,6 +99,9 @@ public void SaveCharacter(){
 	PlayerObject.Player.save_Mouth();
 	PlayerObject.Player.save_Chin();
 
+	saveHairs();
+	saveFacialHairs();
+
 	//save Hairs
 	PlayerObject.Player.SaveHair(PlayerObject.Player.hairNum);
 	PlayerObject.Player.SaveHairColor(PlayerObject.Player.hairColorNum);
@@ -137,8 +140,6 @@ public void SaveCharacter(){
 	PlayerObject.Player.SaveNutrition(PlayerObject.Player.nutrition_number, PlayerObject.Player.nutrition_value);
 
 	//Hairs, FacialHairs levels saving
-	saveHairs();
-	saveFacialHairs();
 	saveAllHairLevels();
 
     //Hats, Pants, Shoes, Sunglass saving

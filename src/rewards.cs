@@ -200,11 +200,11 @@ public class rewards : MonoBehaviour {
 
         if (muscle < 0)
         {
-            txt_muscle.text = "" + ((int)(muscle * 10));
+            txt_muscle.text = "" + Mathf.RoundToInt(muscle * 10);
         }
         else
         {
-            txt_muscle.text = "+ " + ((int)(muscle * 10));
+            txt_muscle.text = "+ " + Mathf.RoundToInt(muscle * 10);
         }
     }
 

@@ -97,7 +97,8 @@ public class running : MonoBehaviour
         }
         else
         {
-            normalizedTime -= 0.0001f + (60f - EdzesObject.Timer()) * 0.0001f;
+            float timer = EdzesObject.Timer();
+            normalizedTime -= 0.0001f + (60f - timer) * 0.0001f;
 
 
 
@@ -107,7 +108,7 @@ public class running : MonoBehaviour
             }
             if (normalizedTime < 0f)
             {
-                EdzesObject.reps = 60 - (int)EdzesObject.Timer();
+                EdzesObject.reps = 60 - (int)timer;
                 EdzesObject.endEdzes(false);
 
             }
@@ -115,7 +116,7 @@ public class running : MonoBehaviour
             slider.value = normalizedTime;
 
             //TIMER
-            if (EdzesObject.Timer() <= 0)
+            if (timer <= 0)
             {
                 EdzesObject.reps = 60;
                 EdzesObject.endEdzes(true);

@@ -52,6 +52,7 @@ public class NewGameTests
 		Assert.Equal("2", game.Show("player.skinColorNum"));
 		Assert.Equal("2", game.Show("player.hairColorNum"));
 		Assert.Equal("2", game.Show("player.facialHairColorNum"));
+		Assert.Equal(1, PlayerPrefs.GetInt("FACIALHAIR" + game.Show("player.facialHairNum")));
 		game.Clean();
 	}
 

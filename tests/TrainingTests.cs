@@ -44,7 +44,7 @@ public class TrainingTests
 			g.Run("tap comb.Push", "tap comb.Up");
 		}),
 		[9] = ("tap gameLogic.show_vadli", 10, g => { g.Run(Times(13, "tap calf.push1")); g.Run("tap calf.Down2", "wait 0.4", "tap calf.Up2"); }),
-		[10] = ("tap gameLogic.show_running", 760, g => g.Run("tap running.push1", "tap running.push2")),
+		[10] = ("tap gameLogic.show_running", 760, g => g.Run("tap running.push1", "tap running.push2", "wait 0.04")),
 	};
 
 	[Theory]
@@ -56,7 +56,11 @@ public class TrainingTests
 		var (open, reps, rep) = trainings[n];
 		game.Run(open, "tap levelSelector.inditClick", "wait 5");
 		Assert.Equal("False", game.Show("rewards"));
-		for (int i = 0; i < reps; i++) rep(game);
+		for (int i = 0; i < reps; i++)
+		{
+			rep(game);
+			if (i == reps / 2) Assert.Equal("False", game.Show("rewards"));
+		}
 		game.Run("wait 0.1");
 		Assert.Equal("True", game.Show("rewards"));
 		Assert.Equal("3", game.Show("rewards.stars"));
@@ -150,17 +154,17 @@ public class TrainingTests
 	[Fact]
 	public void RewardsShowTheGainsDoubleTheMoneyAndCloseAppliesAndSavesThem()
 	{
-		var game = Ready("NUTRITION_NUMBER 1", "NUTRITION_VALUE 3");
+		var game = Ready("NUTRITION_NUMBER 3", "NUTRITION_VALUE 3");
 		PushUps(game);
 		Assert.Equal("True True True", string.Join(" ", game.Show("rewards.go_star1"), game.Show("rewards.go_star2"), game.Show("rewards.go_star3")));
-		Assert.Equal("+ 12 + 5 + 1 -15", string.Join(" ", game.Show("rewards.txt_muscle"), game.Show("rewards.txt_money"), game.Show("rewards.txt_diamond"), game.Show("rewards.txt_health")));
-		Assert.Equal(("True", 2), (game.Show("rewards.go_nutrition1"), PlayerPrefs.GetInt("NUTRITION_VALUE")));
+		Assert.Equal("+ 27 + 5 + 1 -15", string.Join(" ", game.Show("rewards.txt_muscle"), game.Show("rewards.txt_money"), game.Show("rewards.txt_diamond"), game.Show("rewards.txt_health")));
+		Assert.Equal(("True", 2), (game.Show("rewards.go_nutrition3"), PlayerPrefs.GetInt("NUTRITION_VALUE")));
 		Assert.Equal("True", game.Show("rewards.go_btn_doubleRewards"));
 		game.Run("tap rewards.doubleRewards");
 		Assert.Equal("+ 10 False", game.Show("rewards.txt_money") + " " + game.Show("rewards.go_btn_doubleRewards"));
 		game.Run("tap rewards.closeRewards");
-		Assert.Equal((10, 1, 85, 61.2f), (PlayerPrefs.GetInt("MONEY"), PlayerPrefs.GetInt("DIAMOND"), PlayerPrefs.GetInt("HEALTH"), PlayerPrefs.GetFloat("CHEST")));
-		Assert.Equal("10 1 LVL10 91/240", string.Join(" ", game.Show("playerObject.txt_money"), game.Show("playerObject.txt_diamond"), game.Show("playerObject.text_level"), game.Show("playerObject.text_xp")));
+		Assert.Equal((10, 1, 85, 61.1f, 60.1f), (PlayerPrefs.GetInt("MONEY"), PlayerPrefs.GetInt("DIAMOND"), PlayerPrefs.GetInt("HEALTH"), PlayerPrefs.GetFloat("CHEST"), PlayerPrefs.GetFloat("ABS")));
+		Assert.Equal("10 1 LVL10 92/240", string.Join(" ", game.Show("playerObject.txt_money"), game.Show("playerObject.txt_diamond"), game.Show("playerObject.text_level"), game.Show("playerObject.text_xp")));
 		Assert.Equal("False True", game.Show("rewards") + " " + game.Show("levelSelector"));
 		Assert.Equal("False", game.Show("level_up"));
 		game.Clean();

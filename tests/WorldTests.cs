@@ -66,7 +66,10 @@ public class WorldTests
 	[Fact]
 	public void ASellerRefusedIsWonAndOpensHerShop()
 	{
-		var game = Playing();
+		var game = Playing(("BALLS", "11110"));
+		game.Run("tap gameLogic.EladoAnim_Hair true", "tap gameLogic.show_Szkander_alap");
+		Assert.Equal((3, "4 1"), (Anim("Elado_hair"), game.Show("gameLogic.ball_count") + " " + game.Show("player.hatNum")));
+		Assert.Contains("DIALOG gameLogic.dialog_szkander_alap", game.Log);
 		game.Run("tap gameLogic.EladoAnim_Sunglass true");
 		Assert.Equal(3, Anim("Elado_sunglass"));
 		Assert.Contains("DIALOG gameLogic.Elado_sunglass.female_dialog_1", game.Log);
