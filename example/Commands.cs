@@ -121,7 +121,7 @@ public class Commands
 			var c = Engine.AllObjects().Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null);
 			if (c != null) return c;
 		}
-		if (typeof(Input).Assembly.GetType("UnityEngine." + name) is Type engine && engine.IsAbstract && engine.IsSealed) return engine;
+		if ((typeof(Input).Assembly.GetType("UnityEngine." + name) ?? typeof(Input).Assembly.GetType("UnityEngine.Advertisements." + name)) is Type engine && engine.IsAbstract && engine.IsSealed) return engine;
 		var named = Engine.AllObjects().FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object " + name);
 		var scripts = named.GetComponents<MonoBehaviour>();
 		return scripts.Length > 0 ? scripts[0] : named;

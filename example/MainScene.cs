@@ -43,6 +43,10 @@ public static class MainScene
 		// Fields that stand for the player, whom the cameras follow.
 		["freeCamera.lookAt"] = typeof(collisionDetection), ["MouseOrbitImproved.target"] = typeof(collisionDetection), ["camIM.playerTransform"] = typeof(collisionDetection),
 		["camIM_creator.playerTransform"] = typeof(collisionDetection), ["cameraCreator.go_player"] = typeof(collisionDetection), ["cameraTrain.go_player"] = typeof(collisionDetection),
+		["edzes.PLAYER"] = typeof(collisionDetection), ["lookAtCam.target"] = typeof(flycamera),
+		// Scripts that stand on the object they show and hide.
+		["edzes.go_chest"] = typeof(chest_2), ["bicikli_1.go_bicycle"] = typeof(bicikli_1),
+		["gameLogic.random_charaters"] = typeof(random_characters), ["pig.waypointmanager_pig"] = typeof(WaypointManager),
 	};
 
 	// Scripts whose objects start switched off, as in the scene.
@@ -59,6 +63,11 @@ public static class MainScene
 	// GameObject fields that start switched off: popups, dialogs, buttons shown in a zone, panels.
 	static bool StartsOff(string field) =>
 		new[] { "dialog", "want", "cant", "popup", "btn_", "HUD", "controls_", "go_Unlock", "panel", "LVL", "hairmenu_", "buyLevel", "_gameObject" }.Any(p => field.IndexOf(p, StringComparison.OrdinalIgnoreCase) >= 0);
+	// GameObject fields that start otherwise than their names say: true for on.
+	static readonly Dictionary<string, bool> starts = new Dictionary<string, bool>
+	{
+		["bicikli_1.btn_bicycle"] = true, ["talk.btn_pult"] = true, ["talk.go_pult"] = false, ["menu.go_hidemenu"] = false, ["pig.pig_all"] = false,
+	};
 
 	// Inspector values of the items that stand several times: field = value, one row an object.
 	static readonly (Type type, string values)[] itemTable =
@@ -79,7 +88,7 @@ public static class MainScene
 		var scripts = game.GetTypes()
 			.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !notInScene.Contains(t) && !items.Contains(t) && !perField.Contains(t))
 			.OrderBy(t => Array.IndexOf(first, t) is int i && i >= 0 ? i : first.Length).ThenBy(t => t.Name, StringComparer.Ordinal);
-		foreach (var t in scripts.Concat(new[] { typeof(BeautifyEffect.Beautify), typeof(DialogUI), typeof(ExaGames.Common.LivesManager), typeof(AgentSpawner) }))
+		foreach (var t in scripts.Concat(new[] { typeof(BeautifyEffect.Beautify), typeof(DialogUI), typeof(ExaGames.Common.LivesManager), typeof(AgentSpawner), typeof(WaypointManager) }))
 		{
 			var group = together.FirstOrDefault(g => g.Contains(t) && one.ContainsKey(g[0]));
 			one[t] = New(t == typeof(collisionDetection) ? "EN" : t.Name, t, group == null ? null : one[group[0]].gameObject);
@@ -132,12 +141,21 @@ public static class MainScene
 		var opt = (options)one[typeof(options)];
 		opt.slider_music.onValueChanged.AddListener(v => opt.sliderVolume());
 		opt.slider_sfx.onValueChanged.AddListener(v => opt.sliderSfx());
+		var pull = (huzo)one[typeof(huzo)];
+		pull.slider.onValueChanged.AddListener(v => pull.slider_change());
+		var sitUps = (abs)one[typeof(abs)];
+		sitUps.slider.onValueChanged.AddListener(v => sitUps.hideAnim());
+		var press = (vall)one[typeof(vall)];
+		press.slider2.onValueChanged.AddListener(v => press.hideAnim_bal());
+		press.slider1.onValueChanged.AddListener(v => press.hideAnim_jobb());
 		((upgradeItem)one[typeof(upgradeItem)]).kondigep = 1;
 		// The player's model stands under a root of its own, which hides it for the machine's model.
 		one[typeof(player)].transform.SetParent(new GameObject("player_root").transform, false);
-		var waypoints = (WaypointManager)New("WaypointManager", typeof(WaypointManager));
-		waypoints.objectToMove = new[] { new GameObject("pig_walking") };
-		((AgentSpawner)one[typeof(AgentSpawner)]).m_waypointManager = waypoints;
+		var walking = new GameObject("pig_walking");
+		walking.transform.SetParent(one[typeof(WaypointManager)].transform, false);
+		((WaypointManager)one[typeof(WaypointManager)]).objectToMove = new[] { walking };
+		// One HUD: the creator and the trainings hide and show the game's.
+		((playerCreator)one[typeof(playerCreator)]).HUD = ((edzes)one[typeof(edzes)]).go_HUD = ((gameLogic)one[typeof(gameLogic)]).HUD;
 
 		// The main camera flies, then orbits the player from the player's mount; the tap-to-walk scheme stands switched off.
 		one[typeof(flycamera)].tag = "MainCamera";
@@ -145,11 +163,14 @@ public static class MainScene
 		((movetoclick)one[typeof(movetoclick)]).enabled = false;
 		((MouseOrbitImproved)one[typeof(MouseOrbitImproved)]).isfly = false;
 		((SimpleKeyboard)one[typeof(SimpleKeyboard)]).keyContainer.AddComponent<GridLayoutGroup>();
-		// Inspector values: the training and creator cameras stand by the player, the bars' speed, the materials the colour scripts mark.
+		// Inspector values: the training and creator cameras stand by the player, the bars' speed and scale, the trainings' names, the materials the colour scripts mark.
 		var trainCamera = ((cameraTrain)one[typeof(cameraTrain)]).cam_camera.transform;
 		trainCamera.position = new Vector3(0f, 1.5f, 1f);
 		trainCamera.eulerAngles = new Vector3(0f, 180f, 0f);
 		((cameraCreator)one[typeof(cameraCreator)]).go_camera.transform.position = new Vector3(0.57f, 2.5f, -0.82f);
+		((box)one[typeof(box)]).slider.maxValue = ((szkander)one[typeof(szkander)]).slider.maxValue = 900f;
+		var names = new[] { "PUSH-UPS", "PULL-UPS", "BICEPS", "ABS", "BENCH PRESS", "SHOULDER PRESS", "TRICEPS", "SQUATS", "CALVES", "RUNNING" };
+		for (int i = 1; i <= 10; i++) ((edzesAdatok.edzesAdat)typeof(edzesAdatok).GetField("edzes" + i).GetValue(one[typeof(edzesAdatok)])).edzesNev = names[i - 1];
 		foreach (var (c, _) in toFill.Where(x => x.c is script_HUD)) typeof(script_HUD).GetField("lerpSpeed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(c, 5f);
 		// The crowd prefab holds its looks and dumbbells; one walker of it stands in the scene.
 		foreach (var v in Serialized(typeof(random_character)).Select(f => f.GetValue(crowd)).OfType<UnityEngine.Object>())
@@ -221,7 +242,7 @@ public static class MainScene
 		{
 			if (panels.TryGetValue(key, out var panel)) return one[panel].gameObject;
 			var g = Own(path);
-			if (StartsOff(f.Name)) g.SetActive(false);
+			if (!(starts.TryGetValue(key, out var on) ? on : !StartsOff(f.Name))) g.SetActive(false);
 			return g;
 		}
 		if (typeof(Component).IsAssignableFrom(t))

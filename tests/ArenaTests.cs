@@ -19,8 +19,8 @@ public class ArenaTests
 	public void BoxRoundEndsAt900AndPlaysCompleted()
 	{
 		var game = Playing();
-		game.Run("tap box.gameObject.SetActive true");
-		Assert.Equal("False", game.Show("box.btn1"));
+		game.Run("set box.box_mount.position 3 0 4", "tap box.gameObject.SetActive true");
+		Assert.Equal("False (3.0, 0.0, 4.0)", game.Show("box.btn1") + " " + game.Show("EN.transform.position"));
 		game.Run("wait 5");
 		Assert.Equal("True", game.Show("box.btn1"));
 		game.Run(Times(45, "tap box.push"));
@@ -56,7 +56,7 @@ public class ArenaTests
 	{
 		var game = Playing();
 		game.Run("tap szkander.gameObject.SetActive true");
-		Assert.Equal("450", game.Show("szkander.value"));
+		Assert.Equal("450 450", game.Show("szkander.value") + " " + game.Show("szkander.slider"));
 		game.Run("wait 4.6");
 		Assert.Equal("True", game.Show("szkander.btn1"));
 		game.Run(Times(8, "tap szkander.push"));
@@ -90,13 +90,15 @@ public class ArenaTests
 	public void BikeCountsLapsOfThePointerIntoSets()
 	{
 		var game = Playing();
-		game.Run("tap bicikli_1.gameObject.SetActive true", "tap bicikli_1.showInstructions", "tap bicikli_1.showBicikli");
-		Assert.Equal("True", game.Show("bicikli_1.go_bicycle"));
+		Assert.Equal("True", game.Show("bicikli_1.btn_bicycle"));
+		game.Run("tap bicikli_1.showInstructions", "tap bicikli_1.showBicikli");
+		Assert.Equal("True False", game.Show("bicikli_1.go_bicycle") + " " + game.Show("bicikli_1.btn_bicycle"));
 		var lap = new[] { "set Input.mousePosition -70 70 0", "set Input.mousePosition 70 70 0", "set Input.mousePosition 70 -70 0", "set Input.mousePosition -70 -70 0" };
 		game.Run(Times(11, lap));
 		Assert.Equal("True", game.Show("bicikli_1.go_bicycle"));
 		game.Run(lap);
 		game.Run(lap[0]);
+		game.Run("wait 5");
 		Assert.Equal("False", game.Show("bicikli_1.go_bicycle"));
 		Assert.Equal("3", game.Show("rewards.stars"));
 		game.Clean();
@@ -106,13 +108,14 @@ public class ArenaTests
 	public void ChestPrototypeCountsThreeSetsOfTwoReps()
 	{
 		var game = Playing();
-		game.Run("tap chest_2.gameObject.SetActive true", "tap chest_2.showInstructions");
+		game.Run("tap chest_2.showInstructions");
 		Assert.Equal("True False", game.Show("edzes.go_chest") + " " + game.Show("player_root"));
 		var before = game.Show("chest_2.btn_push.transform.position");
 		game.Run(Times(5, Times(14, "tap chest_2.push").Append("wait 2.6").ToArray()));
 		Assert.NotEqual(before, game.Show("chest_2.btn_push.transform.position"));
 		Assert.Equal("True", game.Show("edzes.go_chest"));
 		game.Run(Times(14, "tap chest_2.push"));
+		game.Run("wait 20");
 		Assert.Equal("False True", game.Show("edzes.go_chest") + " " + game.Show("player_root"));
 		Assert.Equal("3", game.Show("rewards.stars"));
 		Assert.Equal("(75.0, 0.0, 30.0)", game.Show("player_root.transform.position"));

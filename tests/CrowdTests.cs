@@ -34,6 +34,8 @@ public class CrowdTests
 		}
 		Assert.True(people.Select(p => p.skinnedMeshRenderer.materials[1].color).Distinct().Count() > 1);
 		Assert.Equal(9, people.Select(p => p.skinnedMeshRenderer.materials[0]).Distinct().Count());
+		game.Run("tap gameLogic.startButton");
+		Assert.All(people, p => Assert.Equal(10, p.gameObject.layer));
 		game.Clean();
 	}
 

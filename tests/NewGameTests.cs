@@ -6,7 +6,7 @@ public class NewGameTests
 	static readonly string[] newGame =
 	{
 		"tap gameLogic.startButton",
-		"tap SimpleKeyboard.gameObject.SetActive true",
+		"tap gameLogic.showCharacterCreator",
 		"tap SimpleKeyboard.keyContainer.0.Button.onClick.Invoke",
 		"tap SimpleKeyboard.keyContainer.1.Button.onClick.Invoke",
 		"tap SimpleKeyboard.SpacePressed",

@@ -8,6 +8,7 @@ public class PartsTests
 	public void TalkShowsItsLinesOneAfterAnotherEveryPeriodThenHides()
 	{
 		var game = new Game();
+		Assert.Equal("False True", game.Show("talk.go_pult") + " " + game.Show("talk.btn_pult"));
 		game.Run("set player.isEnterOnObject True", "set talk.period 1", "tap talk.Show_talk");
 		Assert.Equal("True False elso sor...", game.Show("talk.go_pult") + " " + game.Show("talk.btn_pult") + " " + game.Show("talk.TalkText"));
 		game.Run("wait 0.9");
@@ -66,6 +67,8 @@ public class PartsTests
 		game.Run("tap balls_text.setEnable", "set edzes.reps 7", "tap reps.setText");
 		Assert.Equal("False 7", game.Show("balls_text.gameObject") + " " + game.Show("reps.txt_rep"));
 		Assert.Equal("(1280.0, 720.0, 0.0)", game.Show("fullScreen.transform.localScale"));
+		var look = ((Component)Commands.Resolve("lookAtCam")).transform;
+		Assert.True(Vector3.Dot(look.forward, (Camera.main.transform.position - look.position).normalized) > 0.999f);
 
 		// The bars: "N %", and the bar grows to N of its maximum.
 		Assert.Equal("100 %", game.Show("playerObject.health.bar.valueText"));

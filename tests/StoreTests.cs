@@ -101,6 +101,7 @@ public class StoreTests
 	public void MenuShowsAndItsHideAnimationHidesIt()
 	{
 		var game = NewGameTests.Saved();
+		Assert.Equal("False", game.Show("menu.go_hidemenu"));
 		game.Run("tap menu.Show_menu");
 		Assert.Equal("True True", game.Show("menu.go_menu") + " " + game.Show("menu.go_hidemenu"));
 		game.Run("tap menu.Hide_menu", "wait 0.1");

@@ -32,7 +32,12 @@ public class TrainingTests
 	static readonly Dictionary<int, (string open, int reps, Action<Game> rep)> trainings = new()
 	{
 		[1] = ("tap levelSelector.showLevelSelector 1", 10, g => g.Run(Times(13, "tap fekvotamasz.Push"))),
-		[2] = ("tap levelSelector.showLevelSelector 2", 10, g => g.Run("set huzo.slider.value 1", "tap huzo.slider_change", "tap huzo.Push", "wait 0.3")),
+		[2] = ("tap levelSelector.showLevelSelector 2", 10, g =>
+		{
+			g.Run("set huzo.slider.value 1");
+			Assert.Equal("True", g.Show("huzo.btn_push"));
+			g.Run("tap huzo.Push", "wait 0.3");
+		}),
 		[3] = ("tap levelSelector.showLevelSelector 3", 6, g => { g.Run(Times(13, "tap biceps.Push_bal")); g.Run(Times(13, "tap biceps.Push_jobb")); }),
 		[4] = ("tap levelSelector.showLevelSelector 4", 10, g => g.Run("set abs.slider.value 1", "set abs.slider.value 0")),
 		[5] = ("tap levelSelector.showLevelSelector 5", 6, g => { g.Run("tap chest.Down1", "tap chest.Down2"); g.Run(Times(12, "tap chest.Push")); g.Run("tap chest.Up1", "tap chest.Up2"); }),
@@ -74,7 +79,7 @@ public class TrainingTests
 	{
 		var game = Ready("EDZES1_LEVEL1 1_2");
 		game.Run("tap levelSelector.showLevelSelector 1");
-		Assert.Equal("True LEVEL 1 True False", string.Join(" ", game.Show("levelSelector"), game.Show("levelSelector.txt_level"), game.Show("levelSelector.go_star2"), game.Show("levelSelector.go_star3")));
+		Assert.Equal("True PUSH-UPS LEVEL 1 True False", string.Join(" ", game.Show("levelSelector"), game.Show("levelSelector.txt_fejlec"), game.Show("levelSelector.txt_level"), game.Show("levelSelector.go_star2"), game.Show("levelSelector.go_star3")));
 		Assert.Equal("CHEST +10 -15", string.Join(" ", game.Show("levelSelector.txt_izom_1"), game.Show("levelSelector.txt_izom_1_value"), game.Show("levelSelector.txt_healthPlus_value")));
 		game.Run("tap levelSelector.prevLevel");
 		Assert.Equal("LEVEL 5 True", game.Show("levelSelector.txt_level") + " " + game.Show("levelSelector.go_disabled"));
@@ -111,7 +116,7 @@ public class TrainingTests
 	{
 		game.Run("tap levelSelector.showLevelSelector 4", "tap levelSelector.inditClick", "wait 5");
 		game.Run(Times(reps, "set abs.slider.value 1", "set abs.slider.value 0"));
-		Assert.Equal("False", game.Show("rewards"));
+		Assert.Equal("False False", game.Show("rewards") + " " + game.Show("abs.anim_push.gameObject"));
 		game.Run("wait 10");
 	}
 
@@ -119,7 +124,7 @@ public class TrainingTests
 	public void ASetThatRunsOutOfTimeEndsWithFewerStarsAndNoDoubling()
 	{
 		var game = Ready();
-		Advertisement.ready = false;
+		game.Run("set Advertisement.ready False");
 		try { Abs(game, 3); }
 		finally { Advertisement.ready = true; }
 		Assert.Equal("True 1 0", game.Show("rewards") + " " + game.Show("rewards.stars") + " " + game.Show("edzes.txt_timer"));
@@ -156,6 +161,7 @@ public class TrainingTests
 	{
 		var game = Ready("NUTRITION_NUMBER 3", "NUTRITION_VALUE 3");
 		PushUps(game);
+		Assert.Equal("False", game.Show("gameLogic.HUD"));
 		Assert.Equal("True True True", string.Join(" ", game.Show("rewards.go_star1"), game.Show("rewards.go_star2"), game.Show("rewards.go_star3")));
 		Assert.Equal("+ 27 + 5 + 1 -15", string.Join(" ", game.Show("rewards.txt_muscle"), game.Show("rewards.txt_money"), game.Show("rewards.txt_diamond"), game.Show("rewards.txt_health")));
 		Assert.Equal(("True", 2), (game.Show("rewards.go_nutrition3"), PlayerPrefs.GetInt("NUTRITION_VALUE")));
@@ -165,7 +171,7 @@ public class TrainingTests
 		game.Run("tap rewards.closeRewards");
 		Assert.Equal((10, 1, 85, 61.1f, 60.1f), (PlayerPrefs.GetInt("MONEY"), PlayerPrefs.GetInt("DIAMOND"), PlayerPrefs.GetInt("HEALTH"), PlayerPrefs.GetFloat("CHEST"), PlayerPrefs.GetFloat("ABS")));
 		Assert.Equal("10 1 LVL10 92/240", string.Join(" ", game.Show("playerObject.txt_money"), game.Show("playerObject.txt_diamond"), game.Show("playerObject.text_level"), game.Show("playerObject.text_xp")));
-		Assert.Equal("False True", game.Show("rewards") + " " + game.Show("levelSelector"));
+		Assert.Equal("False True True", game.Show("rewards") + " " + game.Show("levelSelector") + " " + game.Show("gameLogic.HUD"));
 		Assert.Equal("False", game.Show("level_up"));
 		game.Clean();
 	}
