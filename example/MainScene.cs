@@ -44,7 +44,7 @@ public static class MainScene
 		["freeCamera.lookAt"] = typeof(collisionDetection), ["MouseOrbitImproved.target"] = typeof(collisionDetection), ["camIM.playerTransform"] = typeof(collisionDetection),
 		["camIM_creator.playerTransform"] = typeof(collisionDetection), ["cameraCreator.go_player"] = typeof(collisionDetection), ["cameraTrain.go_player"] = typeof(collisionDetection),
 		["edzes.PLAYER"] = typeof(collisionDetection), ["lookAtCam.target"] = typeof(flycamera),
-		// Scripts that stand on the object they show and hide.
+		// Fields that stand for a script's own object: the machines it shows and hides, the crowd, the pig's walker.
 		["edzes.go_chest"] = typeof(chest_2), ["bicikli_1.go_bicycle"] = typeof(bicikli_1),
 		["gameLogic.random_charaters"] = typeof(random_characters), ["pig.waypointmanager_pig"] = typeof(WaypointManager),
 	};
@@ -242,7 +242,7 @@ public static class MainScene
 		{
 			if (panels.TryGetValue(key, out var panel)) return one[panel].gameObject;
 			var g = Own(path);
-			if (!(starts.TryGetValue(key, out var on) ? on : !StartsOff(f.Name))) g.SetActive(false);
+			if (starts.TryGetValue(key, out var on) ? !on : StartsOff(f.Name)) g.SetActive(false);
 			return g;
 		}
 		if (typeof(Component).IsAssignableFrom(t))
