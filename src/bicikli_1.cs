@@ -78,6 +78,7 @@ public class bicikli_1 : MonoBehaviour
                 hideBicikli(set_change);
                 
             }
+            else
             set_change++;
         }
     }

@@ -69,9 +69,10 @@ public class chest_2 : MonoBehaviour {
 					kor = 0;
 					if (set_change == set) {
 						hideChest (set_change);
-					}
+					} else {
 					Debug.Log ("setchange");
 					set_change++;
+					}
 				
 				
 				}
@@ -97,6 +98,7 @@ public class chest_2 : MonoBehaviour {
 	public void showChest(){
 		kor = 0;
 		percent = 0.5f;
+		timeLeft = 30.0f;
 		edzesObject.joyMove.SetActive (false);
 		edzesObject.joyRot.SetActive (false);
 		edzesObject.edzesGomb.SetActive (false);

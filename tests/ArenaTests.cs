@@ -94,13 +94,17 @@ public class ArenaTests
 		game.Run("tap bicikli_1.showInstructions", "tap bicikli_1.showBicikli");
 		Assert.Equal("True False", game.Show("bicikli_1.go_bicycle") + " " + game.Show("bicikli_1.btn_bicycle"));
 		var lap = new[] { "set Input.mousePosition -70 70 0", "set Input.mousePosition 70 70 0", "set Input.mousePosition 70 -70 0", "set Input.mousePosition -70 -70 0" };
-		game.Run(Times(11, lap));
-		Assert.Equal("True", game.Show("bicikli_1.go_bicycle"));
-		game.Run(lap);
-		game.Run(lap[0]);
-		game.Run("wait 5");
-		Assert.Equal("False", game.Show("bicikli_1.go_bicycle"));
-		Assert.Equal("3", game.Show("rewards.stars"));
+		foreach (var workout in new[] { "first", "second" })
+		{
+			game.Run(Times(11, lap));
+			Assert.Equal("True", game.Show("bicikli_1.go_bicycle"));
+			game.Run(lap);
+			game.Run(lap[0]);
+			game.Run("wait 5");
+			Assert.Equal("False", game.Show("bicikli_1.go_bicycle"));
+			Assert.Equal("3", game.Show("rewards.stars"));
+			game.Run("tap bicikli_1.showBicikli");
+		}
 		game.Clean();
 	}
 
@@ -111,14 +115,22 @@ public class ArenaTests
 		game.Run("tap chest_2.showInstructions");
 		Assert.Equal("True False", game.Show("edzes.go_chest") + " " + game.Show("player_root"));
 		var before = game.Show("chest_2.btn_push.transform.position");
-		game.Run(Times(5, Times(14, "tap chest_2.push").Append("wait 2.6").ToArray()));
-		Assert.NotEqual(before, game.Show("chest_2.btn_push.transform.position"));
-		Assert.Equal("True", game.Show("edzes.go_chest"));
-		game.Run(Times(14, "tap chest_2.push"));
-		game.Run("wait 20");
-		Assert.Equal("False True", game.Show("edzes.go_chest") + " " + game.Show("player_root"));
-		Assert.Equal("3", game.Show("rewards.stars"));
-		Assert.Equal("(75.0, 0.0, 30.0)", game.Show("player_root.transform.position"));
+		foreach (var workout in new[] { "first", "second" })
+		{
+			game.Run(Times(5, Times(14, "tap chest_2.push").Append("wait 2.6").ToArray()));
+			Assert.NotEqual(before, game.Show("chest_2.btn_push.transform.position"));
+			Assert.Equal("True", game.Show("edzes.go_chest"));
+			game.Run(Times(14, "tap chest_2.push"));
+			game.Run("wait 20");
+			Assert.Equal("False True", game.Show("edzes.go_chest") + " " + game.Show("player_root"));
+			Assert.Equal("3", game.Show("rewards.stars"));
+			Assert.Equal("(75.0, 0.0, 30.0)", game.Show("player_root.transform.position"));
+			game.Run("tap chest_2.showInstructions");
+		}
+		game.Run("wait 31");
+		Assert.Equal("False", game.Show("edzes.go_chest"));
+		game.Run("tap chest_2.showInstructions", "wait 0.1");
+		Assert.Equal("True Time Left: 30", game.Show("edzes.go_chest") + " " + game.Show("chest_2.txt_timer.text"));
 		game.Clean();
 	}
 
