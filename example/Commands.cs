@@ -58,8 +58,7 @@ public class Commands
 		var p = f == null ? target.GetType().GetProperty(name, All) : null;
 		var type = f?.FieldType ?? p?.PropertyType ?? throw new MissingMemberException(target.GetType().Name, name);
 		object value;
-		// A finger on the screen: PHASE [DX DY]; a touch that ended lifts after its frame.
-		if (type == typeof(Touch[])) value = new[] { new Touch { phase = (TouchPhase)Parse(args[0], typeof(TouchPhase)), deltaPosition = args.Length > 2 ? new Vector2((float)Parse(args[1], typeof(float)), (float)Parse(args[2], typeof(float))) : default } };
+		if (type == typeof(Touch[])) value = Fingers(args);
 		else if (args.Length == 1) value = Parse(args[0], type);
 		else
 		{
@@ -67,6 +66,20 @@ public class Commands
 			value = type == typeof(Vector2) ? new Vector2(n[0], n[1]) : type == typeof(Color) ? new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1f) : (object)new Vector3(n[0], n[1], n[2]);
 		}
 		if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
+	}
+
+	// Fingers on the screen at the pointer, PHASE [DX DY] each; a touch that ended lifts after its frame.
+	static Touch[] Fingers(string[] args)
+	{
+		var touches = new System.Collections.Generic.List<Touch>();
+		for (int i = 0; i < args.Length; i++)
+		{
+			var touch = new Touch { fingerId = touches.Count, position = Input.mousePosition, phase = (TouchPhase)Parse(args[i], typeof(TouchPhase)) };
+			if (i + 2 < args.Length && !char.IsLetter(args[i + 1][0]))
+				touch.deltaPosition = new Vector2((float)Parse(args[++i], typeof(float)), (float)Parse(args[++i], typeof(float)));
+			touches.Add(touch);
+		}
+		return touches.ToArray();
 	}
 
 	static object Parse(string s, Type t)

@@ -35,6 +35,7 @@ public class MouseOrbitImproved : MonoBehaviour {
 		{
 			rigidbody.freezeRotation = true;
 		}
+		distanceMaxZoom = distanceMax;
 	}
 
 	void Update() {
@@ -51,8 +52,8 @@ public class MouseOrbitImproved : MonoBehaviour {
 			foreach (Touch touch in Input.touches) {
 				if (touch.phase == TouchPhase.Moved) {
 					movetoclick.isRotate = true;
-					x += Mathf.Clamp (Input.touches [0].deltaPosition.x, -1, 1) * xSpeed * Time.deltaTime;
-					y -= Mathf.Clamp (Input.touches [0].deltaPosition.y, -1, 1) * ySpeed * Time.deltaTime;
+					x += Mathf.Clamp (touch.deltaPosition.x, -1, 1) * xSpeed * Time.deltaTime;
+					y -= Mathf.Clamp (touch.deltaPosition.y, -1, 1) * ySpeed * Time.deltaTime;
 				}
 			}
 			y = ClampAngle (y, yMinLimit / 2f, yMaxLimit / 2f);
@@ -85,8 +86,8 @@ public class MouseOrbitImproved : MonoBehaviour {
 			foreach (Touch touch in Input.touches) {
 				if (touch.phase == TouchPhase.Moved) {
 					movetoclick.isRotate = true;
-					x += Mathf.Clamp (Input.touches [0].deltaPosition.x, -1, 1) * xSpeed * Time.deltaTime;
-					y -= Mathf.Clamp (Input.touches [0].deltaPosition.y, -1, 1) * ySpeed * Time.deltaTime;
+					x += Mathf.Clamp (touch.deltaPosition.x, -1, 1) * xSpeed * Time.deltaTime;
+					y -= Mathf.Clamp (touch.deltaPosition.y, -1, 1) * ySpeed * Time.deltaTime;
 				}
 			}
 			y = ClampAngle (y, yMinLimit / 2f, yMaxLimit / 2f);

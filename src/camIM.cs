@@ -57,8 +57,8 @@ public class camIM : MonoBehaviour
 			if (touch.phase == TouchPhase.Moved) {
 					movetoclick.isRotate = true;
 
-					angleH += Mathf.Clamp (Input.touches [0].deltaPosition.x, -1, 1) * horizontalAimingSpeed * Time.deltaTime;
-					angleV += Mathf.Clamp (Input.touches [0].deltaPosition.y, -1, 1) * verticalAimingSpeed * Time.deltaTime;
+					angleH += Mathf.Clamp (touch.deltaPosition.x, -1, 1) * horizontalAimingSpeed * Time.deltaTime;
+					angleV += Mathf.Clamp (touch.deltaPosition.y, -1, 1) * verticalAimingSpeed * Time.deltaTime;
 
 			}
 		}

@@ -56,8 +56,8 @@ public class camIM_creator : MonoBehaviour
 				if (touch.phase == TouchPhase.Moved) {
 					movetoclick.isRotate = true;
 
-					angleH += Mathf.Clamp (Input.touches [0].deltaPosition.x, -1, 1) * horizontalAimingSpeed * Time.deltaTime;
-					angleV += Mathf.Clamp (Input.touches [0].deltaPosition.y, -1, 1) * verticalAimingSpeed * Time.deltaTime;
+					angleH += Mathf.Clamp (touch.deltaPosition.x, -1, 1) * horizontalAimingSpeed * Time.deltaTime;
+					angleV += Mathf.Clamp (touch.deltaPosition.y, -1, 1) * verticalAimingSpeed * Time.deltaTime;
 				}
 			}
 			
@@ -87,6 +87,9 @@ public class camIM_creator : MonoBehaviour
 					break;
 				}
 		}
+
+        smoothPivotOffset = Vector3.Lerp(smoothPivotOffset, targetPivotOffset, smooth * Time.deltaTime);
+        smoothCamOffset = Vector3.Lerp(smoothCamOffset, targetCamOffset, smooth * Time.deltaTime);
 
          if(!player.isEnterOnObject)
 				cam.position = playerTransform.position + aimRotation * smoothPivotOffset + camYRotation * smoothCamOffset;

@@ -40,7 +40,7 @@ public class flycamera : MonoBehaviour {
 			transform.position = Vector3.Lerp(transform.position,currentmount.position,speedFactor);
 			transform.rotation = Quaternion.Slerp(transform.rotation,currentmount.rotation,speedFactor);
 			if(startFly){
-				float x = transform.position.y - currentmount.position.y;
+				float x = (transform.position - currentmount.position).magnitude;
 				if(Mathf.Abs(x)<=0.05f){
 					if(showObject){
 						setMountToPalyer();

@@ -21,13 +21,13 @@ public class freeCamera : MonoBehaviour {
 	void Update () {
 		currentX+=Joy.MoveInput().x *sensitivityX;
 		currentY+=Joy.MoveInput().z *sensitivityY;
-		distance = 1 + currentY/4;
 		if(currentY>40){
 			currentY=40;
 		}
 		if(currentY<15){
 			currentY=15;
 		}
+		distance = 1 + currentY/4;
 	}
 	void LateUpdate(){
 		if(!isfly){

@@ -678,12 +678,12 @@ public class gameLogic : MonoBehaviour {
 
 	public void female_box_rotate(float value)
 	{
-		Females [2].gameObject.transform.rotation = Quaternion.Euler (eredetiBox_Rot.rotation.x, eredeti_Box_Rot_Y + value, eredetiBox_Rot.rotation.z);
+		Females [2].gameObject.transform.rotation = Quaternion.Euler (eredetiBox_Rot.eulerAngles.x, eredeti_Box_Rot_Y + value, eredetiBox_Rot.eulerAngles.z);
 	}
 
 	public void female_dance_rotate(float value)
 	{
-		Females [3].gameObject.transform.rotation = Quaternion.Euler (eredetiDance_Rot.rotation.x, eredeti_Dance_Rot_Y + value, eredetiDance_Rot.rotation.z);
+		Females [3].gameObject.transform.rotation = Quaternion.Euler (eredetiDance_Rot.eulerAngles.x, eredeti_Dance_Rot_Y + value, eredetiDance_Rot.eulerAngles.z);
 	}
 
 	public void girlFelszed(int girlNumber)

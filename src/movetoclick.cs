@@ -54,7 +54,7 @@ public class movetoclick : MonoBehaviour
 			{
 				if(!isRotate) // akkor mozgas
 				{
-					SetTargetPosition();
+					SetTargetPosition(touch.position);
 					player.isCollide =false;
 				}
 				else { isRotate = false; }
@@ -65,11 +65,11 @@ public class movetoclick : MonoBehaviour
 		 MovePlayer();
     } 
     
-    void SetTargetPosition()
+    void SetTargetPosition(Vector3 screenPosition)
     {
         Plane targetPlane = new Plane(Vector3.up, transform.position);
 
-        Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
+        Ray ray1 = Camera.main.ScreenPointToRay(screenPosition);
         
         float distance = 0;
         if (targetPlane.Raycast(ray1, out distance))
@@ -84,8 +84,11 @@ public class movetoclick : MonoBehaviour
     
     void MovePlayer()
     {
-        Quaternion quaterion = Quaternion.LookRotation(targetPosition - transform.position);
-        transform.rotation = Quaternion.RotateTowards(transform.rotation, quaterion, speed * Time.deltaTime * 100.0f); //ez a kanyarodas
+        if (targetPosition != transform.position)
+        {
+            Quaternion quaterion = Quaternion.LookRotation(targetPosition - transform.position);
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, quaterion, speed * Time.deltaTime * 100.0f); //ez a kanyarodas
+        }
         transform.position = Vector3.MoveTowards(transform.position, targetPosition, speed * Time.deltaTime); //ez a mozgas
         if(transform.position == targetPosition)
         {

@@ -56,7 +56,7 @@ public class pig : MonoBehaviour {
     public void setPlayerPosRot(){
         if(player_mount != null ){
             go_player.transform.position = player_mount.position;
-            go_player.transform.rotation = Quaternion.EulerAngles(pig_all.transform.rotation.x, pig_all.transform.localRotation.y +180, pig_all.transform.rotation.z);
+            go_player.transform.rotation = Quaternion.Euler(pig_all.transform.eulerAngles.x, pig_all.transform.localRotation.eulerAngles.y +180, pig_all.transform.eulerAngles.z);
         }
     }
 }

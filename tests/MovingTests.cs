@@ -67,6 +67,8 @@ public class MovingTests
 		game.Run("wait 3");
 		Assert.Equal(target, At("EN.transform.position"));
 		Assert.Contains("[setal, False]", game.Show("EN.Animator.parameters"));
+		game.Run("set movetoclick.Joy.stick 1 0", "wait 1");
+		Assert.Equal(90f, Yaw("EN.transform"), 1);
 		game.Clean();
 	}
 
@@ -77,9 +79,11 @@ public class MovingTests
 		game.Run("set flycamera.Huzomount.position 0 3 5", "tap flycamera.setMountToHuzo", "wait 3");
 		Assert.True((At("flycamera.transform.position") - new Vector3(0f, 3f, 5f)).magnitude < 0.01f);
 		Assert.Equal("True", game.Show("freeCamera.isfly"));
-		game.Run("set flycamera.mount_shoe.position 2 1 2", "tap flycamera.setMountToShoe", "wait 2");
-		Assert.Same(Commands.Resolve("flycamera.playermount"), Commands.Resolve("flycamera.currentmount"));
+		game.Run("set flycamera.mount_shoe.position 20 3 5", "tap flycamera.setMountToShoe", "wait 0.5");
+		Assert.Same(Commands.Resolve("flycamera.mount_shoe"), Commands.Resolve("flycamera.currentmount"));
 		game.Run("wait 3");
+		Assert.Same(Commands.Resolve("flycamera.playermount"), Commands.Resolve("flycamera.currentmount"));
+		game.Run("wait 4");
 		Assert.Equal("False", game.Show("freeCamera.isfly"));
 		Assert.True((At("flycamera.playermount.position") - At("flycamera.transform.position")).magnitude < 0.01f);
 		foreach (var (mount, field) in new[] { ("Creator", "creatormount"), ("CreatorArc", "creatormountArc"), ("NoHuman", "noHumanmount") })
@@ -97,8 +101,13 @@ public class MovingTests
 		var cameras = new[] { "camIM", "camIM_creator", "MouseOrbitImproved" };
 		var before = System.Array.ConvertAll(cameras, c => Yaw(c + ".transform"));
 		float distance = (At("MouseOrbitImproved.transform.position") - At("EN.transform.position")).magnitude;
+		Assert.Equal(5f, distance, 3);
+		Assert.Equal(At("camIM.transform.position"), At("camIM_creator.transform.position"));
 		game.Run("set Input.touches Moved 5 0", "wait 0.2", "set Input.touches Ended");
 		for (int i = 0; i < cameras.Length; i++) Assert.True(Mathf.Abs(Yaw(cameras[i] + ".transform") - before[i]) > 10f, cameras[i]);
+		before = System.Array.ConvertAll(cameras, c => Yaw(c + ".transform"));
+		game.Run("set Input.touches Stationary Moved 5 0", "wait 0.2", "set Input.touches Ended");
+		for (int i = 0; i < cameras.Length; i++) Assert.True(Mathf.Abs(Yaw(cameras[i] + ".transform") - before[i]) > 10f, "second finger " + cameras[i]);
 		Assert.Equal(distance, (At("MouseOrbitImproved.transform.position") - At("EN.transform.position")).magnitude, 3);
 		game.Run("set player.isEnterOnObject True");
 		var held = At("camIM.transform.position");
@@ -138,10 +147,8 @@ public class MovingTests
 		var still = At("camera_shake.transform.localPosition");
 		game.Run("tap edzes.Camera_Shaking 0.1 0.3");
 		Assert.NotEqual(still, At("camera_shake.transform.localPosition"));
-		game.Run("wait 0.3");
-		var stopped = At("camera_shake.transform.localPosition");
-		game.Run("wait 0.3");
-		Assert.Equal(stopped, At("camera_shake.transform.localPosition"));
+		game.Run("wait 0.4");
+		Assert.Equal(still, At("camera_shake.transform.localPosition"));
 		Assert.Equal("0", game.Show("camera_shake.shake"));
 		game.Run("set lookAtCam.target.position 5 0 0");
 		Assert.Equal(90f, Yaw("lookAtCam.transform"), 2);

@@ -138,10 +138,11 @@ public class WorldTests
 		game.Run("exit pig_collision");
 		Assert.Equal("True", game.Show("pig_collision.COIN.coin"));
 		Assert.Equal("False True", game.Show("pig.pig_all") + " " + game.Show("pig_walking.activeInHierarchy"));
-		game.Run("set pig_walking.transform.position 4 0 7", "set pig.player_mount.position 5 0 7", "tap gameLogic.Pig_Beszel");
+		game.Run("set pig_walking.transform.position 4 0 7", "set pig_walking.transform.eulerAngles 0 30 0", "set pig.player_mount.position 5 0 7", "tap gameLogic.Pig_Beszel");
 		Assert.Equal("False True False", game.Show("pig.waypointmanager_pig") + " " + game.Show("pig.pig_all") + " " + game.Show("pig_walking.activeInHierarchy"));
 		Assert.Equal("(4.0, 0.0, 7.0)", game.Show("pig.pig_all.transform.position"));
 		Assert.Equal("(5.0, 0.0, 7.0)", game.Show("EN.transform.position"));
+		Assert.Equal(210f, ((Transform)Commands.Resolve("EN.transform")).eulerAngles.y, 2);
 		Assert.Contains("DIALOG pig.dialog_1", game.Log);
 		Assert.DoesNotContain("DIALOG pig.dialog_2", game.Log);
 		game.Run("tap gameLogic.girlFelszed 2", "tap gameLogic.Pig_Beszel");
