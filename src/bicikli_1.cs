@@ -42,10 +42,10 @@ public class bicikli_1 : MonoBehaviour
     //forgástkövjük az egeret
     void RotateObject()
     {
-        AngleRad = Mathf.Atan2(Input.mousePosition.y - transform.position.y, Input.mousePosition.x - go_porgeto.transform.position.x);
+        AngleRad = Mathf.Atan2(Input.mousePosition.y - go_porgeto.transform.position.y, Input.mousePosition.x - go_porgeto.transform.position.x);
         AngleDeg = (180 / Mathf.PI) * AngleRad;
         go_porgeto.transform.rotation = Quaternion.Euler(0, 0, AngleDeg);
-        rot = (int)(go_porgeto.transform.rotation.z * 180 + 180);
+        rot = (int)(AngleDeg + 180);
     }
 
     

@@ -131,7 +131,8 @@ public class box : MonoBehaviour {
 	}
 		
 	public void push () {
-		value += 8 + LevelNum;
+		if (boxolok)
+			value += 8 + LevelNum;
 		if (elsoclick) {
 			anim_push1.gameObject.SetActive (false);
 

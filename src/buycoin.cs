@@ -20,6 +20,8 @@ public class buycoin : MonoBehaviour {
 
 
 	void Start () {
+		if (iapManager.m_StoreController == null)
+			return;
 		txt_Coin_Big_Price.text = iapManager.m_StoreController.products.WithID(iapManager.PRODUCT_GOLD_BIG).metadata.localizedPriceString;
 		txt_diamond_Price.text = iapManager.m_StoreController.products.WithID(iapManager.PRODUCT_DIAMOND).metadata.localizedPriceString;
 		txt_noads_Price.text = iapManager.m_StoreController.products.WithID(iapManager.PRODUCT_NO_ADS).metadata.localizedPriceString;

@@ -188,7 +188,7 @@ public class chest : MonoBehaviour
 				{
 					Debug.Log("NYOM");
 
-					atmenet = Mathf.Lerp(normalizedTime, normalizedTime + addNumber, t);
+					atmenet = Mathf.Lerp(normalizedTime - addNumber, normalizedTime, t);
 					EdzesObject.Anim_NO_HUMAN.Play("anim_chest", 0, atmenet);
 
 					if (t <= 1)

@@ -128,6 +128,7 @@ public class edzesek : MonoBehaviour {
 		edzesek_items [gombNum].go_pipa.SetActive (true);
 		btn_unlock.gameObject.SetActive (false);
 		go_price.SetActive (false);
+        txt_leiras1_kicsi.text = String.Empty;
         txt_leiras2_kicsi.text = String.Empty;
     }
 

@@ -187,6 +187,7 @@ public class running : MonoBehaviour
         btn1.interactable = false;
         btn2.interactable = false;
 
+        elsoclick = true;
         anim_push1.gameObject.SetActive(true);
         anim_push2.gameObject.SetActive(false);
 

@@ -151,10 +151,10 @@ public class szkander : MonoBehaviour
 
 				if (nyom) {
 					Debug.Log ("NYOM");
-					// During a push the shown position eases from value to value + LevelNum *
-					// LevelNum, reaching it after about 0.08 s because t grows by deltaTime /
+					// During a push the shown position eases from value - LevelNum * LevelNum
+					// to value, reaching it after about 0.08 s because t grows by deltaTime /
 					// 0.08. The value does not decay meanwhile.
-					atmenet = Mathf.Lerp (value, value + LevelNum*LevelNum, t);
+					atmenet = Mathf.Lerp (value - LevelNum*LevelNum, value, t);
 
 					if (t <= 1f) {
 						t += Time.deltaTime   / 0.08f;
@@ -189,7 +189,8 @@ public class szkander : MonoBehaviour
 		nyom = true;
 		// With LevelNum set to 10 in Show, each press adds 100, so five quick presses from 450
 		// reach the 900 threshold.
-		value += LevelNum*LevelNum;
+		if (boxolok)
+			value += LevelNum*LevelNum;
 
 		if(elsoclick)
 		{

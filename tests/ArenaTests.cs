@@ -43,7 +43,9 @@ public class ArenaTests
 		{
 			game.Run("tap box.gameObject.SetActive true", "wait 13.5");
 			game.Run(Times(pushes, "tap box.push"));
-			game.Run("wait 6");
+			game.Run("wait 1");
+			Assert.True(float.Parse(game.Show("edzes.timeLeft")) <= 0);
+			game.Run("tap box.push", "wait 5");
 			Assert.Equal(points, game.Show("box.txt_points_nagy"));
 			Assert.Equal(1, Count(game.Log, "DIALOG box." + dialog));
 			Assert.Equal("False", game.Show("box.gameObject"));
@@ -71,7 +73,10 @@ public class ArenaTests
 	public void ArmWrestlingLostAt50AndWhenTheTimeRunsOut()
 	{
 		var game = Playing();
-		game.Run("tap szkander.gameObject.SetActive true", "wait 8");
+		game.Run("tap szkander.gameObject.SetActive true", "wait 7");
+		Assert.Equal("True", game.Show("szkander.gameObject"));
+		game.Run(Times(10, "tap szkander.push"));
+		game.Run("wait 1");
 		Assert.True(float.Parse(game.Show("edzes.timeLeft")) > 90);
 		Assert.Equal("False", game.Show("szkander.gameObject"));
 		Assert.Equal(1, Count(game.Log, "DIALOG szkander.dialog_failed"));

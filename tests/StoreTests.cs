@@ -23,6 +23,16 @@ public class StoreTests
 		game.Clean();
 	}
 
+	[Fact]
+	public void ShopOpensBeforeTheStoreIsReady()
+	{
+		var game = NewGameTests.Saved();
+		((IAPManager)Commands.Resolve("IAPManager")).m_StoreController = null;
+		game.Run("set buycoin.txt_Coin_Big_Price.text x", "tap buycoin.showBuyCoin");
+		Assert.Equal("True x", game.Show("buycoin.gameObject") + " " + game.Show("buycoin.txt_Coin_Big_Price"));
+		game.Clean();
+	}
+
 	[Theory]
 	[InlineData("levelSelector")]
 	[InlineData("player_datas")]
