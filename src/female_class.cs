@@ -16,7 +16,7 @@ public class female_class : MonoBehaviour {
 			return _animNum;
 		}
 		set{
-			_animNum = Mathf.Clamp01(value);
+			_animNum = value;
 			Debug.Log("set_female_animator: "+value);
 			int a = (int)value;
 			if(a==3||a==5||a==6){

@@ -168,7 +168,7 @@ public class random_character : MonoBehaviour
     {
         random_muscle = Random.Range(15, 85);
 
-        random_skinColor = Random.Range(0, 3);
+        random_skinColor = Random.Range(0, skinColors.Length);
         random_hairColor = Random.Range(1, 7);
 
         int true_sunglass = Random.Range(0, 2);
@@ -318,7 +318,7 @@ public class random_character : MonoBehaviour
         go_sulyzo_S_L.SetActive(true);
         go_sulyzo_S_R.SetActive(true);
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_L.SetActive(true);
             go_sulyzo_L_R.SetActive(true);
@@ -340,7 +340,7 @@ public class random_character : MonoBehaviour
 
         go_sulyzo_S_L.SetActive(true);
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_L.SetActive(true);
         }
@@ -357,7 +357,7 @@ public class random_character : MonoBehaviour
 
         go_sulyzo_S_comb.SetActive(true);
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_comb.SetActive(true);
         }
@@ -374,7 +374,7 @@ public class random_character : MonoBehaviour
 
         go_sulyzo_S_mell.SetActive(true);
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_mell.SetActive(true);
         }

@@ -105,7 +105,7 @@ public class random_character_no : MonoBehaviour {
         go_sulyzo_S_L.SetActive(true);
         go_sulyzo_S_R.SetActive(true);
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_L.SetActive(true);
             go_sulyzo_L_R.SetActive(true);
@@ -127,7 +127,7 @@ public class random_character_no : MonoBehaviour {
         go_sulyzo_L.SetActive(true);
         go_sulyzo_S_L.SetActive(true);
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_L.SetActive(true);
         }
@@ -146,7 +146,7 @@ public class random_character_no : MonoBehaviour {
         go_sulyzo_S_comb.SetActive(true);
         
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_comb.SetActive(true);
         }
@@ -163,7 +163,7 @@ public class random_character_no : MonoBehaviour {
         go_sulyzo_mell.SetActive(true);
         go_sulyzo_S_mell.SetActive(true);
 
-        if (random_muscle > 30 || random_muscle < 60)
+        if (random_muscle < 60)
         {
             go_sulyzo_L_mell.SetActive(true);
         }
@@ -257,7 +257,7 @@ public class random_character_no : MonoBehaviour {
     {
         //character body
         random_muscle = Random.Range(15, 85);
-        random_skinColor = Random.Range(0, skinColors.Length - 1);
+        random_skinColor = Random.Range(0, skinColors.Length);
 
         random_hairColor = Random.Range(1, 7); //nem villoghat, csak természetes
        

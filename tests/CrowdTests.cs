@@ -26,16 +26,43 @@ public class CrowdTests
 			string path = "random_characters.transform." + i + ".random_character.";
 			Assert.Equal("[AnimEdzesNum, " + (i + 1) + "]", game.Show(path + "random_character_animator.parameters"));
 			Assert.StartsWith("[0, (anim_" + exercises[i] + "_random,", game.Show(path + "random_character_animator.layers"));
-			Assert.Equal(exercises[i] + " " + dumbbells[i], exercises[i] + " " + string.Join(" ", Active(people[i], "go_sulyzo_")));
-			Assert.Single(Active(people[i], "hair"));
-			Assert.Same(people[i].transform, people[i].hair1.transform.parent.parent);
 			int muscle = int.Parse(Weights(path + "skinnedMeshRenderer"));
 			Assert.InRange(muscle, 15, 84);
+			// From 60 up the extra-large weight comes beside each large one.
+			var expected = dumbbells[i].Split(' ', System.StringSplitOptions.RemoveEmptyEntries).SelectMany(d => d.StartsWith("L_") && muscle >= 60 ? new[] { d, "X" + d } : new[] { d });
+			Assert.Equal(exercises[i] + " " + string.Join(" ", expected), exercises[i] + " " + string.Join(" ", Active(people[i], "go_sulyzo_")));
+			Assert.Single(Active(people[i], "hair"));
+			Assert.Same(people[i].transform, people[i].hair1.transform.parent.parent);
 		}
 		Assert.True(people.Select(p => p.skinnedMeshRenderer.materials[1].color).Distinct().Count() > 1);
 		Assert.Equal(9, people.Select(p => p.skinnedMeshRenderer.materials[0]).Distinct().Count());
 		game.Run("tap gameLogic.startButton");
 		Assert.All(people, p => Assert.Equal(10, p.gameObject.layer));
+		game.Clean();
+	}
+
+	[Fact]
+	public void StrongPeopleLiftTheExtraLargeWeightsAndEverySkinColourComesUp()
+	{
+		var game = new Game();
+		int strong = 0;
+		foreach (int i in new[] { 2, 4, 6, 7 })
+			for (int n = 0; n < 20; n++)
+			{
+				string path = "random_characters.transform." + i + ".random_character";
+				game.Run("tap " + path + ".createRandomCharacter");
+				bool xl = Active(Commands.Resolve(path), "go_sulyzo_").Any(d => d.StartsWith("XL_"));
+				Assert.Equal(int.Parse(Weights(path + ".skinnedMeshRenderer")) >= 60, xl);
+				if (xl) strong++;
+			}
+		Assert.True(strong > 0);
+		var skins = new System.Collections.Generic.HashSet<Color>();
+		for (int n = 0; n < 60; n++)
+		{
+			game.Run("tap random_character_no.createRandomCharacter");
+			skins.Add(Colour("random_character_no.skinnedMeshRenderer.materials.0.color"));
+		}
+		Assert.Equal(((Color[])Commands.Resolve("random_character_no.skinColors")).ToHashSet(), skins);
 		game.Clean();
 	}
 
