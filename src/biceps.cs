@@ -162,7 +162,7 @@ public class biceps : MonoBehaviour
             else if (nyom_bal == true)
             {
                 Debug.Log("NYOM");
-                atmenet = Mathf.Lerp(normalizedTime_bal, normalizedTime_bal + addNumber, t);
+                atmenet = Mathf.Lerp(normalizedTime_bal - addNumber, normalizedTime_bal, t);
                 EdzesObject.Anim_NO_HUMAN.Play("anim_biceps", 0, atmenet);
                 EdzesObject.Anim_NO_HUMAN.Play("anim_biceps_bal", 1, atmenet);
                 if (t <= 1)
@@ -177,7 +177,7 @@ public class biceps : MonoBehaviour
             else if (nyom_jobb == true)
             {
                 Debug.Log("NYOM");
-                atmenet = Mathf.Lerp(normalizedTime_jobb, normalizedTime_jobb + addNumber, t);
+                atmenet = Mathf.Lerp(normalizedTime_jobb - addNumber, normalizedTime_jobb, t);
                 EdzesObject.Anim_NO_HUMAN.Play("anim_biceps", 0, atmenet);
                 EdzesObject.Anim_NO_HUMAN.Play("anim_biceps_jobb", 2, atmenet);
                 if (t <= 1)

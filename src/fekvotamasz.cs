@@ -98,7 +98,7 @@ public class fekvotamasz : MonoBehaviour {
             else if (nyom)
             {
                 Debug.Log("NYOM");
-                atmenet = Mathf.Lerp(normalizedTime, normalizedTime + addNumber, t);
+                atmenet = Mathf.Lerp(normalizedTime - addNumber, normalizedTime, t);
                 EdzesObject.Anim_NO_HUMAN.Play("anim_fekvo", 0, atmenet);
                 if (t <= 1)
                 {
