@@ -93,7 +93,7 @@ public class SimpleKeyboard : MonoBehaviour {
 	public void SetMaximumCharacters( int N ){
 		maximumCharacters = N;
 		if (output.Length>N){
-			output = output.Substring(0,(int)maximumCharacters);
+			output = output.Substring(0,maximumCharacters);
 		}
 		updateOutput();
 	}
