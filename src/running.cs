@@ -162,7 +162,7 @@ public class running : MonoBehaviour
         EdzesObject.FlyCamera.setMountToRunning();
 
         Debug.Log("RUNNING.Show");
-        ShowEdzes_Running(10, 60, 60);
+        ShowEdzes_Running(edzesNum, 60, 60);
         EdzesObject.showSulyzoBiceps(levelNum);
 
         this.gameObject.SetActive(true);
