@@ -324,7 +324,7 @@ public class edzes : MonoBehaviour {
 
 	private static float RoundX(float value, int digits)
 	{
-		float multiplier = Mathf.Pow(10f, (float)digits);
+		float multiplier = Mathf.Pow(10f, digits);
 		return Mathf.Round(value * multiplier) / multiplier;
 	}
 
