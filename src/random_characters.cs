@@ -9,59 +9,59 @@ public class random_characters : MonoBehaviour {
 	void Start () {
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_seemedik = rnd_char.GetComponent<random_character>();
-        rnd_seemedik.animNum = 1;
-        rnd_seemedik.csak_setal = false;
-        rnd_seemedik.createRandomCharacter();
+        random_character rnd_fekvo = rnd_char.GetComponent<random_character>();
+        rnd_fekvo.animNum = 1;
+        rnd_fekvo.csak_setal = false;
+        rnd_fekvo.createRandomCharacter();
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_isemedik = rnd_char.GetComponent<random_character>();
-        rnd_isemedik.animNum = 2;
-        rnd_isemedik.csak_setal = false;
-        rnd_isemedik.createRandomCharacter();
+        random_character rnd_huzo = rnd_char.GetComponent<random_character>();
+        rnd_huzo.animNum = 2;
+        rnd_huzo.csak_setal = false;
+        rnd_huzo.createRandomCharacter();
 
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_egybicepsz = rnd_char.GetComponent<random_character>();
-        rnd_egybicepsz.animNum = 3;
-        rnd_egybicepsz.csak_setal = false;
-        rnd_egybicepsz.createRandomCharacter();
+        random_character rnd_biceps = rnd_char.GetComponent<random_character>();
+        rnd_biceps.animNum = 3;
+        rnd_biceps.csak_setal = false;
+        rnd_biceps.createRandomCharacter();
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_egyhasgyakn = rnd_char.GetComponent<random_character>();
-        rnd_egyhasgyakn.animNum = 4;
-        rnd_egyhasgyakn.csak_setal = false;
-        rnd_egyhasgyakn.createRandomCharacter();
+        random_character rnd_abs = rnd_char.GetComponent<random_character>();
+        rnd_abs.animNum = 4;
+        rnd_abs.csak_setal = false;
+        rnd_abs.createRandomCharacter();
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_egymellkaskn = rnd_char.GetComponent<random_character>();
-        rnd_egymellkaskn.animNum = 5;
-        rnd_egymellkaskn.csak_setal = false;
-        rnd_egymellkaskn.createRandomCharacter();
+        random_character rnd_mell = rnd_char.GetComponent<random_character>();
+        rnd_mell.animNum = 5;
+        rnd_mell.csak_setal = false;
+        rnd_mell.createRandomCharacter();
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_egyvallgyakn = rnd_char.GetComponent<random_character>();
-        rnd_egyvallgyakn.animNum = 6;
-        rnd_egyvallgyakn.csak_setal = false;
-        rnd_egyvallgyakn.createRandomCharacter();
+        random_character rnd_vall = rnd_char.GetComponent<random_character>();
+        rnd_vall.animNum = 6;
+        rnd_vall.csak_setal = false;
+        rnd_vall.createRandomCharacter();
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_egytricepszy = rnd_char.GetComponent<random_character>();
-        rnd_egytricepszy.animNum = 7;
-        rnd_egytricepszy.csak_setal = false;
-        rnd_egytricepszy.createRandomCharacter();
+        random_character rnd_triceps = rnd_char.GetComponent<random_character>();
+        rnd_triceps.animNum = 7;
+        rnd_triceps.csak_setal = false;
+        rnd_triceps.createRandomCharacter();
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_kombajn = rnd_char.GetComponent<random_character>();
-        rnd_kombajn.animNum = 8;
-        rnd_kombajn.csak_setal = false;
-        rnd_kombajn.createRandomCharacter();
+        random_character rnd_comb = rnd_char.GetComponent<random_character>();
+        rnd_comb.animNum = 8;
+        rnd_comb.csak_setal = false;
+        rnd_comb.createRandomCharacter();
 
         rnd_char = (GameObject)Instantiate(Resources.Load("prefab_random_character/random_character"), transform);
-        random_character rnd_lábszárnövelő = rnd_char.GetComponent<random_character>();
-        rnd_lábszárnövelő.animNum = 9;
-        rnd_lábszárnövelő.csak_setal = false;
-        rnd_lábszárnövelő.createRandomCharacter();
+        random_character rnd_calf = rnd_char.GetComponent<random_character>();
+        rnd_calf.animNum = 9;
+        rnd_calf.csak_setal = false;
+        rnd_calf.createRandomCharacter();
     }
 	
 	// Update is called once per frame
