@@ -18,15 +18,15 @@ public class female_class : MonoBehaviour {
 		set{
 			_animNum = value;
 			Debug.Log("set_female_animator: "+value);
-			int a = (int)value;
-			if(a==3||a==5||a==6){
+			int animatorNum = (int)value;
+			if(animatorNum==3||animatorNum==5||animatorNum==6){
 				setPlayerPosRot();
 			}
-			if(a==5){
-				a=4;
+			if(animatorNum==5){
+				animatorNum=4;
 			}
-			Debug.Log("Animnum : "+a);
-			female_animator.SetInteger("animNum",a);
+			Debug.Log("Animnum : "+animatorNum);
+			female_animator.SetInteger("animNum",animatorNum);
 			Debug.Log("valuex: "+value);
 			if(value==3f){
 				female_dialog_1.Play();
