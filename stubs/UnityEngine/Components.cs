@@ -11,7 +11,6 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		internal string state;
-		public float normalizedTime { get; internal set; }
 		public bool IsName(string name) => state == name;
 	}
 
@@ -36,7 +35,7 @@ namespace UnityEngine
 		public void ForceStateNormalizedTime(float time) { if (layers.TryGetValue(0, out var s)) layers[0] = (s.state, time); }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) =>
-			layers.TryGetValue(layer, out var s) ? new AnimatorStateInfo { state = s.state, normalizedTime = s.time } : default;
+			layers.TryGetValue(layer, out var s) ? new AnimatorStateInfo { state = s.state } : default;
 
 		/// <summary>As in Unity, an animator switched on again starts from its default state and parameters.</summary>
 		void IActivate.OnActivate() { parameters.Clear(); layers.Clear(); }
@@ -99,8 +98,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material[] materials = { new Material() };
-		public bool enabled = true;
-		public Material material { get => materials[0]; set => materials[0] = value; }
 	}
 
 	public class SkinnedMeshRenderer : Renderer
@@ -143,7 +140,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; }
 		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
 		public Collision(Collider collider) { this.collider = collider; }
 	}
 
