@@ -179,7 +179,6 @@ namespace UnityEngine
 			building = true;
 			try { scenes[name](); }
 			finally { building = false; }
-			SceneManager.current = name;
 			foreach (var g in AllObjects().ToList())
 				if (g.activeInHierarchy) foreach (var c in g.components.ToList()) Wake(c);
 		}

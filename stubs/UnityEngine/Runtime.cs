@@ -81,7 +81,6 @@ namespace UnityEngine
 		public static Object Load(string path) => Load(path, typeof(GameObject));
 		public static Object Load(string path, Type type) =>
 			assets.TryGetValue(path, out var a) && a.Length > 0 ? a[0] : Blank(path, type);
-		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static Object[] LoadAll(string path, Type type) =>
 			assets.TryGetValue(path, out var a) ? a.Where(type.IsInstanceOfType).ToArray() : new Object[0];
 

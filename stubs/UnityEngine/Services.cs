@@ -5,7 +5,6 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		internal static string current;
 		/// <summary>Loads the scene at the end of the frame, as Unity does.</summary>
 		public static void LoadScene(string sceneName) => Engine.pendingScene = sceneName;
 	}
