@@ -36,7 +36,6 @@ namespace UnityEngine.UI
 	{
 		public string text = "";
 		public int fontSize = 14;
-		public override string ToString() => text;
 	}
 
 	public class Image : Graphic
