@@ -51,8 +51,7 @@ namespace UnityEngine
 		{
 			var m = Find(b.GetType(), name);
 			if (m == null) return;
-			var r = Call(b, m, null);
-			if (r is IEnumerator e && b is MonoBehaviour mb) mb.StartCoroutine(e);
+			if (Call(b, m, null) is IEnumerator e && b is MonoBehaviour mb) mb.StartCoroutine(e);
 		}
 
 		/// <summary>Calls a message with one argument (OnTriggerEnter, OnCollisionEnter...).</summary>
@@ -231,10 +230,10 @@ namespace UnityEngine
 		{
 			foreach (var f in Fields(comp.GetType()))
 			{
-				if (f.DeclaringType.Assembly == typeof(Object).Assembly && f.DeclaringType.Namespace == "UnityEngine" && (f.DeclaringType == typeof(Object) || f.DeclaringType == typeof(Component) || f.DeclaringType == typeof(Behaviour))) continue;
+				if (f.DeclaringType == typeof(Object) || f.DeclaringType == typeof(Component) || f.DeclaringType == typeof(Behaviour)) continue;
 				var v = f.GetValue(comp);
 				if (v is Object o && map.TryGetValue(o, out var m)) f.SetValue(comp, m);
-				else if (v is Array a && !(v is string))
+				else if (v is Array a)
 				{
 					var copy = (Array)a.Clone();
 					for (int i = 0; i < copy.Length; i++)
