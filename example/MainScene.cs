@@ -116,9 +116,9 @@ public static class MainScene
 		foreach (var (c, _) in toFill.Where(x => items.Contains(x.c.GetType())).ToList())
 			c.transform.SetParent(Serialized(c.GetType()).Select(f => f.GetValue(c)).OfType<Component>().First(p => off.Contains(p.GetType())).transform, false);
 
-		foreach (var stat in new[] { "health", "xp_stat" })
+		foreach (var field in new[] { "health", "xp_stat" })
 		{
-			var o = typeof(playerObject).GetField(stat).GetValue(one[typeof(playerObject)]);
+			var o = typeof(playerObject).GetField(field).GetValue(one[typeof(playerObject)]);
 			typeof(stat).GetField("maxVal", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, 100f);
 		}
 		// Each zone's coin marker, and the training plans' goals and rewards.
@@ -135,7 +135,7 @@ public static class MainScene
 		var balls = new[] { "Ball_1", "Ball_2", "Ball_3", "Ball_4", "Ball_5" };
 		for (int i = 0; i < 5; i++) ((ball)typeof(gameLogic).GetField(balls[i]).GetValue(one[typeof(gameLogic)])).ballNum = i;
 		((gameLogic)one[typeof(gameLogic)]).txt_Balls.gameObject.SetActive(false);
-		((counter)one[typeof(counter)]).GetComponent<ParticleSystem>().duration = 4.5f;
+		one[typeof(counter)].GetComponent<ParticleSystem>().duration = 4.5f;
 		one[typeof(menu)].GetComponent<Animator>().AddRule("hide", true, "anim_menu_out");
 		((gameLogic)one[typeof(gameLogic)]).Music = one[typeof(music)].GetComponent<AudioSource>();
 		var opt = (options)one[typeof(options)];
