@@ -4,9 +4,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
 	public class Object
 	{
 		string _name = "";
@@ -86,6 +89,16 @@ namespace UnityEngine
 				if (includeInactive || g.activeInHierarchy) list.AddRange(g.components.OfType<T>());
 			return list.ToArray();
 		}
+
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			foreach (var c in components.OfType<MonoBehaviour>().ToList())
+			{
+				var m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (m != null) Engine.Call(c, m, m.GetParameters().Length == 0 ? null : new[] { value });
+			}
+		}
+		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 	}
 
 	public class Component : Object
@@ -97,6 +110,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(methodName, value, options);
 	}
 
 	public class Transform : Component, IEnumerable
